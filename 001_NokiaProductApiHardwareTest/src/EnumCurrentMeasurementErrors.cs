@@ -1,0 +1,38 @@
+namespace Nokia.ProductApi.HardwareTest;
+
+public enum EnumCurrentMeasurementErrors
+{
+    /// <summary>
+    /// Failure codes with the top bit set, which makes them negative failure HRESULTs. Members
+    /// without a number count up by one from the previous member, so INVALID_MODE is -2079387647.
+    /// </summary>
+    CURRENTMEASUREMENT_E_SERVER_FAIL = -2079387648,
+    CURRENTMEASUREMENT_E_INVALID_MODE,
+    CURRENTMEASUREMENT_E_MODE_NOT_ALLOWED,
+    CURRENTMEASUREMENT_E_INVALID_LEVEL,
+    CURRENTMEASUREMENT_E_INVALID_CHANNEL,
+    CURRENTMEASUREMENT_E_INVALID_TIME,
+    CURRENTMEASUREMENT_E_ILLEGAL_PARAMETER,
+    CURRENTMEASUREMENT_E_ILLEGAL_SB_ID,
+    CURRENTMEASUREMENT_E_WRONG_RESPONSE,
+    CURRENTMEASUREMENT_E_ILLEGAL_ADDRESS,
+    /// <summary>
+    /// Starts a new block at the base plus 16. Inserting a member above this line would not shift
+    /// the members after it.
+    /// </summary>
+    CURRENTMEASUREMENT_E_ANOTHER_TEST_ON = -2079387632,
+    CURRENTMEASUREMENT_E_NO_TEST_DATA,
+    CURRENTMEASUREMENT_E_READ_FAIL,
+    CURRENTMEASUREMENT_E_WRITE_FAIL,
+    CURRENTMEASUREMENT_E_WRONG_STATE,
+    CURRENTMEASUREMENT_E_NOT_ACTIVE_TEST,
+    CURRENTMEASUREMENT_E_ILLEGAL_DEVICE,
+    CURRENTMEASUREMENT_E_ILLEGAL_ACCESS_LENGTH,
+    CURRENTMEASUREMENT_E_ILLEGAL_MASK,
+    CURRENTMEASUREMENT_E_NO_ACCESS,
+    /// <summary>
+    /// Starts a third block at the base plus 32. UNKNOWN_ERROR follows at the base plus 33.
+    /// </summary>
+    CURRENTMEASUREMENT_E_FEATURE_NOT_CONFIGURED = -2079387616,
+    CURRENTMEASUREMENT_E_UNKNOWN_ERROR
+}

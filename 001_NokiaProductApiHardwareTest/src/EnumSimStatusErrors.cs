@@ -1,0 +1,17 @@
+namespace Nokia.ProductApi.HardwareTest;
+
+public enum EnumSimStatusErrors
+{
+    /// <summary>
+    /// Contiguous run up to WRONG_RESPONSE at the base plus 8.
+    /// </summary>
+    SIMSTATUS_E_NULL_POINTER = -2079388672,
+    SIMSTATUS_E_SERVER_RESPONSE,
+    SIMSTATUS_E_TEST_FAILED,
+    SIMSTATUS_E_TEST_TIMEOUT,
+    SIMSTATUS_E_TEST_NOT_SUPPORTED,
+    SIMSTATUS_E_NO_SUBBLOCKS,
+    SIMSTATUS_E_WRONG_SUBBLOCK_RECEIVED,
+    SIMSTATUS_E_FEATURE_NOT_SUPPORTED,
+    SIMSTATUS_E_WRONG_RESPONSE
+}

@@ -1,0 +1,51 @@
+using System;
+
+namespace Nokia.ProductApi.HardwareTest
+{
+
+// *********************************************************************//
+// DISPATCH INTERFACE : _ISelfTestEvents - Default Event Dispatch Interface
+// *********************************************************************//
+
+	internal sealed partial class _ISelfTestEvents_EventProvider: _ISelfTestEvents_Event, IDisposable
+	{
+		private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+		private System.Collections.ArrayList m_aEventSinkHelpers;
+		/// <summary>
+		/// Deferred until a handler is needed. It finds the connection point by the event interface
+		/// id and starts an empty sink list.
+		/// </summary>
+		private void Init()
+		{
+			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+			Guid ipt_guid = new Guid(new byte[] {22,238,41,123,48,119,215,17,159,131,0,144,39,45,155,172});
+			m_ConnectionPointContainer.FindConnectionPoint(ref  ipt_guid, out tmp);
+			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			m_aEventSinkHelpers = new System.Collections.ArrayList();
+		}
+
+
+
+
+		private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+
+
+		public _ISelfTestEvents_EventProvider(object container)
+		{
+			// The cast throws InvalidCastException unless container implements
+			// IConnectionPointContainer.
+			m_ConnectionPointContainer = (System.Runtime.InteropServices.ComTypes.IConnectionPointContainer) container;
+		}
+
+		// IDisposable 
+
+		public void Dispose()
+		{
+			// Finalize runs here, so the GC is told not to run it again.
+			Finalize();
+			GC.SuppressFinalize(this);
+		}
+	} // _ISelfTestEvents_EventProvider
+} // end of namespace Nokia.ProductApi.HardwareTest
+// end of file

@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace ElmeNia.Connectivity.Castor.Exceptions
+{
+    /// <summary>
+    /// Serializable together with the protected constructor below, so instances can be rebuilt
+    /// after serialization.
+    /// </summary>
+    [Serializable]
+    public class ConnUnableToSwitchModeException : Exception
+    {
+        public ConnUnableToSwitchModeException()
+            : base()
+        {
+
+        }
+
+        public ConnUnableToSwitchModeException(string message)
+            : base(message)
+        {
+
+        }
+
+        public ConnUnableToSwitchModeException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+
+        }
+
+        /// <summary>
+        /// Deserialization constructor required for the [Serializable] attribute to work on this
+        /// exception.
+        /// </summary>
+        protected ConnUnableToSwitchModeException(SerializationInfo info,
+                StreamingContext context)
+            : base(info, context)
+        {
+
+        }
+    }
+}
