@@ -1,0 +1,19 @@
+using System;
+
+namespace Examples
+{
+    /// <summary>One short example per library part: Examples.exe &lt;part&gt; [arguments]; the phone comes from STUB_PHONE.</summary>
+    internal static class Program
+    {
+        private static int Main(string[] args)
+        {
+            string part = args.Length > 0 ? args[0] : "";
+            switch (part)
+            {
+                default:
+                    Console.Error.WriteLine("usage: Examples.exe <part> [arguments]");
+                    return 2;
+            }
+        }
+    }
+}
