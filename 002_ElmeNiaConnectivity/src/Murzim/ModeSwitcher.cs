@@ -9,6 +9,7 @@ using Nokia.Murzim.Uefi.FlashApp;
 using System.Threading;
 using MurzimConnection = ElmeNia.Connectivity.Castor.ConnectionSelection;
 using ElmeNia.Connectivity.Castor.Exceptions;
+using ElmeNia.Connectivity.Castor;
 
 namespace ElmeNia.Connectivity.Murzim
 {
@@ -39,7 +40,7 @@ namespace ElmeNia.Connectivity.Murzim
             Nokia.Murzim.Ncsd.IMurzimNcsd murzimNcsdManager = null;
             try
             {
-                murzimNcsdManager = MurzimNcsd.CreateInstance(murzimNcsd.GetConnection());
+                murzimNcsdManager = Nokia.Murzim.Ncsd.MurzimNcsd.CreateInstance(murzimNcsd.GetConnection());
                 murzimNcsdManager.Initialize();
 
                 // The handler is subscribed before the reset so the reconnection event is not

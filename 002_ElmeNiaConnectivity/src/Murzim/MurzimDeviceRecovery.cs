@@ -26,8 +26,7 @@ namespace ElmeNia.Connectivity.Murzim
     using ElmeNia.Connectivity.Castor;
     using ElmeNia.Connectivity.Castor.CustomEventArgs;
     using ElmeNia.Connectivity.Castor.Exceptions;
-    using ElmeNia.Connectivity.Castor.FiReReport.DataProvider.FiReUriData;
-    using ElmeNia.Connectivity.Details;
+    using static ElmeNia.Connectivity.Castor.FiReReport.DataProvider.FiReUriData;
 
     /// <summary>
     /// Super class for Murzim device recovery. 

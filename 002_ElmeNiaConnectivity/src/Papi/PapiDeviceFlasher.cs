@@ -7,9 +7,6 @@ using ElmeNia.Connectivity.Castor.CustomEventArgs;
 using ElmeNia.Connectivity.Castor.FiReReport.DataProvider;
 using Nokia.CareSuite.DataPackages;
 using Nokia.CareSuite.Diagnostics;
-using Nokia.CareSuite.ProductApi.TaSecurityHandler.Definitions;
-using Nokia.Murzim.ProductHandler.MemoryProcessLibrary.Euser;
-using Nokia.PapiResource;
 using Nokia.ProductApi.Firmware;
 using Nokia.ProductApi.Framework;
 using Nokia.ProductApi.Product;
@@ -40,7 +37,7 @@ namespace ElmeNia.Connectivity.Papi
 
         #region constructor, destructor
 
-        public PapiDeviceFlasher(IProduct product, string adlSearchPath)
+        public PapiDeviceFlasher(Nokia.ProductApi.Product.IProduct product, string adlSearchPath)
         {
             this.product = product as IProduct7;
 

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using ElmeNia.Connectivity.Castor.FiReReport.DataProvider.FiReUriData;
+using static ElmeNia.Connectivity.Castor.FiReReport.DataProvider.FiReUriData;
 
 namespace ElmeNia.Connectivity.Castor.CustomEventArgs
 {

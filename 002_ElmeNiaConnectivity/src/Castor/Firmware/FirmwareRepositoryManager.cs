@@ -27,7 +27,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
             InitializeGetters();
         }
 
-        public GetListOfAllLatestVariants GetListOfAllLatestVariants { get; private set; }
+        public GetListOfSoftwareVersionsWithVariants GetListOfAllLatestVariants { get; private set; }
 
         public GetListOfAllLatestVariantsWithVariantVersions GetListOfAllLatestVariantsWithVariantVersions { get; private set; }
 
@@ -39,7 +39,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
 
         private void InitializeGetters()
         {
-            this.GetListOfAllLatestVariants = new GetListOfAllLatestVariants(this.firmwareRepository);
+            this.GetListOfAllLatestVariants = new GetListOfSoftwareVersionsWithVariants(this.firmwareRepository);
             this.GetListOfAllLatestVariantsWithVariantVersions = new GetListOfAllLatestVariantsWithVariantVersions(this.firmwareRepository);
             this.GetProductTypePackage = new GetProductTypePackage(this.firmwareRepository);
             this.GetVariantPackageInfo = new GetVariantPackageInfo(this.firmwareRepository);

@@ -7,7 +7,6 @@ namespace ElmeNia.Connectivity.Castor.Firmware
     using System.Collections.ObjectModel;
     using System.Threading;
 
-    using Nokia.Castor.Firmware;
 
     using Nokia.CareSuite.Diagnostics;
     using Nokia.Enterprise.Repository.Firmware;

@@ -5,7 +5,6 @@ namespace ElmeNia.Connectivity.Castor.Firmware
     using System;
     using System.Threading;
 
-    using Nokia.Castor.Firmware;
     using Nokia.Enterprise.Repository.Firmware;
 
     using ElmeNia.Connectivity.Castor.Exceptions;

@@ -13,12 +13,12 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
     /// unpacks product details from the archive it names.
     /// </summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "TODO")]
-    internal sealed class TplProductSupportInfoReader
+    public sealed class TplProductSupportInfoProvider
     {
         private readonly FileSystemProvider fileSystemProvider;
         private readonly UnzipHelper unzipHelper;
 
-        public TplProductSupportInfoReader()
+        public TplProductSupportInfoProvider()
         {
             fileSystemProvider = new FileSystemProvider();
             unzipHelper = new UnzipHelper();
@@ -151,7 +151,7 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
                 }
                 catch (XmlException exception)
                 {
-                    Tracer<TplProductSupportInfoReader>.WriteError(exception);
+                    Tracer<TplProductSupportInfoProvider>.WriteError(exception);
                     throw new TplProductSupportInfoException(exception.Message, exception);
                 }
                 finally
@@ -391,7 +391,7 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
             }
             catch (Exception ex)
             {
-                Tracer<TplProductSupportInfoReader>.WriteError(ex);
+                Tracer<TplProductSupportInfoProvider>.WriteError(ex);
             }
 
             return new TplProductSupportInfo(false,
@@ -450,7 +450,7 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
             }
             catch (Exception exception)
             {
-                Tracer<TplProductSupportInfoReader>.WriteError(exception);
+                Tracer<TplProductSupportInfoProvider>.WriteError(exception);
             }
             finally
             {

@@ -1,0 +1,30 @@
+using System.Configuration;
+
+namespace ElmeNia.Settings.Properties
+{
+    /// <summary>
+    /// The program's saved settings. User-scoped values are kept in the user's configuration
+    /// file and survive a restart once <see cref="ApplicationSettingsBase.Save"/> has run.
+    /// </summary>
+    public sealed class Settings : ApplicationSettingsBase
+    {
+        private static readonly Settings DefaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default
+        {
+            get { return DefaultInstance; }
+        }
+
+        /// <summary>
+        /// Index of the firmware server configuration chosen by the user, into the list read
+        /// from usergroups.cfg.
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("0")]
+        public int SelectedFireServerConfiguration
+        {
+            get { return (int)this["SelectedFireServerConfiguration"]; }
+            set { this["SelectedFireServerConfiguration"] = value; }
+        }
+    }
+}

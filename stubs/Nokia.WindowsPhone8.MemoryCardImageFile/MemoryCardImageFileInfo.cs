@@ -1,0 +1,21 @@
+// Stand-in for Nokia.WindowsPhone8.MemoryCardImageFile: reads the content size of a memory card image.
+using System;
+
+namespace Nokia.WindowsPhone8.MemoryCardImageFile
+{
+    public sealed class MemoryCardImageFileInfo
+    {
+        private readonly string path;
+
+        public MemoryCardImageFileInfo(string path)
+        {
+            this.path = path;
+        }
+
+        /// <summary>The image's content size in 512-byte sectors.</summary>
+        public int ReadImageContentSize()
+        {
+            throw new NotImplementedException("Reading memory card images comes with flashing.");
+        }
+    }
+}
