@@ -16,6 +16,8 @@ namespace Nokia.ProductApi.HardwareTest
 	[ComSourceInterfaces("Nokia.ProductApi.HardwareTest._ICompassCalibrationEvents\0\0")]
 	public class CompassCalibrationClass : ICompassCalibration, CompassCalibration, _ICompassCalibrationEvents_Event
 	{
+		public virtual extern event _ICompassCalibrationEvents_OnCalibrationStartedEventHandler OnCalibrationStarted;
+		public virtual extern event _ICompassCalibrationEvents_OnCalibrationCompletedEventHandler OnCalibrationCompleted;
 		/// <summary>
 		/// Read, write and create all pass the calibration data as a COM interface, not as a copied
 		/// struct.

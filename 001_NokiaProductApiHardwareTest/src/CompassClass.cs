@@ -17,6 +17,7 @@ namespace Nokia.ProductApi.HardwareTest
 	[ClassInterface(ClassInterfaceType.None)]
 	public class CompassClass : ICompass, Compass, _ICompassEvents_Event, ICompass2, ICompass3
 	{
+		public virtual extern event _ICompassEvents_OnHeadingEventHandler OnHeading;
 		/// <summary>
 		/// ICompass members have DispIds 1 to 6; late binding relies on these numbers.
 		/// </summary>

@@ -11,6 +11,8 @@ namespace Nokia.ProductApi.HardwareTest
     [ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Nokia.ProductApi.HardwareTest._IProximitySensorEvents\0\0"), Guid("6447B634-7D48-42C1-8C1F-168DA9A00328"), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class ProximitySensorClass : IProximitySensor, ProximitySensor, _IProximitySensorEvents_Event, IProximitySensor2, IProximitySensor3, IProximitySensor4, IProximitySensor5, IProximitySensor6, IProximitySensor7
     {
+        public virtual extern event _IProximitySensorEvents_OnDataEventHandler OnData;
+        public virtual extern event _IProximitySensorEvents_OnUnitDataEventHandler OnUnitData;
         /// <summary>
         /// DispId values tie these members to the dispatch interface; changing them breaks
         /// late-bound callers that invoke by id.

@@ -1,0 +1,30 @@
+namespace Nokia.ProductApi.HardwareTest
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Adds ProximitySensor to the getters of IHardwareTest8: the newest view, with every component.
+    /// Getters and return types are as HardwareTestClass implements them, in its order; the class gives
+    /// no DispIds for them, so none are declared. The files give no Guid for IHardwareTest9, so this
+    /// one is fresh.
+    /// </summary>
+    [ComImport, Guid("01C2DD22-4F34-4D3B-8DE3-E98052ED5B94"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
+    public interface IHardwareTest9
+    {
+        ISelfTest3 SelfTest { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        CurrentMeasurement CurrentMeasurement { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        IAmbientLightSensor2 AmbientLightSensor { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        IMmcTest2 MmcTest { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        SimStatus SimStatus { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        IBottomConnectorTest2 BottomConnectorTest { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        IAccessoryMode3 AccessoryMode { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Compass Compass { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        Vibra Vibra { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        IFmRadio2 FmRadio { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        IrdaStressTest IrdaStressTest { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        BootMode BootMode { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        IFmTransmitter2 FmTransmitter { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        FingerPrintSensor FingerPrintSensor { [return: MarshalAs(UnmanagedType.Interface)] get; }
+        ProximitySensor ProximitySensor { [return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+}
