@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 
 using Ixlerix.Connectivity;
-using Ixlerix.Device.RAUI;
 using Ixlerix.Diagnostics;
 using Ixlerix.Utility;
 

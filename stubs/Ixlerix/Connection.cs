@@ -1,6 +1,7 @@
 // Stand-in for the Ixlerix connectivity library's Connection: the serial AT channel to the phone.
 // The stand-in phone (Stubs.StubPhone) answers each command from its description; every reply is
-// queued as the chunks a real port would deliver, and Receive waits for the next one.
+// queued as the chunks a real port would deliver, and Receive waits for the next one. A phone whose
+// description names another family than Ixlerix answers every command with ERROR.
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
@@ -69,6 +70,11 @@ namespace Ixlerix.Connectivity
 
         private string[] Answer(string command)
         {
+            // The extended commands are the Ixlerix family's own; a phone of another family answers ERROR.
+            if (this.phone.Family != null && !this.phone.Family.Equals("Ixlerix", StringComparison.OrdinalIgnoreCase))
+            {
+                return new[] { Error };
+            }
             switch (command)
             {
                 case "AT+EBOT?":
