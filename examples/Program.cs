@@ -10,6 +10,8 @@ namespace Examples
             string part = args.Length > 0 ? args[0] : "";
             switch (part)
             {
+                case "messaging": return MessagingExample.Run(args);
+                case "xfiles": return XFilesExample.Run(args);
                 default:
                     Console.Error.WriteLine("usage: Examples.exe <part> [arguments]");
                     return 2;

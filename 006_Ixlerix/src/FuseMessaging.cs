@@ -59,6 +59,7 @@ namespace Ixlerix
             messaging = new Nokia.Fuse.Messaging(fuseService);
             messaging.SetConnection(connection);
             stream = new MessageStream(messaging, "FuseMessaging");
+            stream.Received += StreamOnReceived;
 
             stream.SetObjectIdFilterState(false);
         }
