@@ -12,6 +12,8 @@ namespace Examples
             {
                 case "mode": return ModeExample.Run(args);
                 case "hwtests": return HwTestsExample.Run(args);
+                case "messaging": return MessagingExample.Run(args);
+                case "xfiles": return XFilesExample.Run(args);
                 default:
                     Console.Error.WriteLine("usage: Examples.exe <part> [arguments]");
                     return 2;
