@@ -10,6 +10,7 @@ namespace Examples
             string part = args.Length > 0 ? args[0] : "";
             switch (part)
             {
+                case "flash": return FlashExample.Run(args);
                 default:
                     Console.Error.WriteLine("usage: Examples.exe <part> [arguments]");
                     return 2;
