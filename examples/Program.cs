@@ -14,6 +14,7 @@ namespace Examples
                 case "hwtests": return HwTestsExample.Run(args);
                 case "messaging": return MessagingExample.Run(args);
                 case "xfiles": return XFilesExample.Run(args);
+                case "flash": return FlashExample.Run(args);
                 default:
                     Console.Error.WriteLine("usage: Examples.exe <part> [arguments]");
                     return 2;
