@@ -10,6 +10,11 @@ namespace Examples
             string part = args.Length > 0 ? args[0] : "";
             switch (part)
             {
+                case "mode": return ModeExample.Run(args);
+                case "hwtests": return HwTestsExample.Run(args);
+                case "messaging": return MessagingExample.Run(args);
+                case "xfiles": return XFilesExample.Run(args);
+                case "flash": return FlashExample.Run(args);
                 default:
                     Console.Error.WriteLine("usage: Examples.exe <part> [arguments]");
                     return 2;
