@@ -15,6 +15,7 @@ namespace Examples
                 case "messaging": return MessagingExample.Run(args);
                 case "xfiles": return XFilesExample.Run(args);
                 case "flash": return FlashExample.Run(args);
+                case "connectivity": return ConnectivityExample.Run(args);
                 default:
                     Console.Error.WriteLine("usage: Examples.exe <part> [arguments]");
                     return 2;

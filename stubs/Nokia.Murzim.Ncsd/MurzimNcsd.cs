@@ -96,8 +96,8 @@ namespace Nokia.Murzim.Ncsd
             public bool ReadRdCertificateAvailable()
             {
                 StubPhone phone = Phone();
-                phone.Required("rdCertificate");
-                return phone.Flag("rdCertificate");
+                phone.Required("rdCertification");
+                return phone.Flag("rdCertification");
             }
 
             public void SetDeviceMode(WindowsPhone8UefiStartFlag startFlag, WindowsPhone8ResetMethod resetMethod)
