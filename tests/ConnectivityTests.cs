@@ -84,6 +84,24 @@ namespace Tests
             Assert.Equal(new[] { connection }, removed);
         }
 
+        [Fact]
+        public void PhoneUnplugged_WhileRunning_IsReportedRemovedAndUnselected()
+        {
+            IConnection connection = StartWithPhone(Wezen);
+            engine.ConnectionSelection.SelectConnection(connection);
+            using (var removed = new ManualResetEventSlim())
+            {
+                engine.ConnectionSelection.ConnectionRemoved += (sender, e) => removed.Set();
+
+                PhoneFile.Detach();
+
+                Assert.True(removed.Wait(TimeSpan.FromSeconds(5)));
+            }
+
+            Assert.Null(engine.ConnectionSelection.SelectedConnection());
+            Assert.Empty(engine.ConnectionSelection.GetAllConnections());
+        }
+
         [Theory]
         [InlineData("Papi")]
         [InlineData("Wezen")]

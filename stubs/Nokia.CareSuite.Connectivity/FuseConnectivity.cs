@@ -53,28 +53,20 @@ namespace Nokia.CareSuite.Connectivity
                 }
             }
 
-            Change(null);
+            Change(null, false);
         }
 
         private void Watch()
         {
-            lock (sync)
-            {
-                if (watcher == null)
-                {
-                    return;
-                }
-            }
-
-            Change(StubPhone.Current);
+            Change(StubPhone.Current, true);
         }
 
-        private void Change(StubPhone phone)
+        private void Change(StubPhone phone, bool watching)
         {
             StubPhone left;
             lock (sync)
             {
-                if (ReferenceEquals(phone, attached))
+                if ((watching && watcher == null) || ReferenceEquals(phone, attached))
                 {
                     return;
                 }

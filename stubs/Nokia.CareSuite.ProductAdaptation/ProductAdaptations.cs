@@ -85,12 +85,9 @@ namespace Nokia.CareSuite.ProductAdaptation
             product = new Nokia.ProductApi.Product.PapiProductObject(() => Phone);
         }
 
-        /// <summary>The folder the Product API is used from (read from the registry by the engine).</summary>
-        internal string ProductApiPath { get; private set; }
-
+        /// <summary>Initializes the Product API from its folder; the stand-in needs none.</summary>
         public void Initialize(string papiPath)
         {
-            ProductApiPath = papiPath;
             MarkInitialized();
         }
 
