@@ -16,6 +16,7 @@ namespace Examples
                 case "xfiles": return XFilesExample.Run(args);
                 case "flash": return FlashExample.Run(args);
                 case "connectivity": return ConnectivityExample.Run(args);
+                case "server": return ServerExample.Run(args);
                 default:
                     Console.Error.WriteLine("usage: Examples.exe <part> [arguments]");
                     return 2;

@@ -1,6 +1,7 @@
 // Stand-in for the firmware server's public key that product-support files are signed with (the
-// server is not here). Compiled into ElmeNia.Connectivity, next to the product-support reader.
-using System;
+// server is not here): the public key of the stand-in server's key pair, read from the file the
+// ServerPublicKeyFile setting names. Compiled into ElmeNia.Connectivity, next to the product-support reader.
+using System.IO;
 using System.Security.Cryptography;
 
 namespace ElmeNia.Connectivity.Castor.TplConfiguration
@@ -9,7 +10,9 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
     {
         public static AsymmetricAlgorithm GetPublicKey()
         {
-            throw new NotImplementedException("The server's public key comes with the product-support files.");
+            RSA key = RSA.Create();
+            key.FromXmlString(File.ReadAllText(ElmeNia.Settings.Properties.Settings.Default.ServerPublicKeyFile));
+            return key;
         }
     }
 }

@@ -123,13 +123,15 @@ namespace Nokia.CareSuite.FiRe.Integration.Enterprise
             this.applicationInfo = applicationInfo;
         }
 
-        /// <summary>The repository access of a configuration: its server folder, credential and proxy.</summary>
+        /// <summary>The repository access of a configuration: its server folder, credential, proxy and whether the server asks for the credential.</summary>
         public ServerAccessProperties ToServerAccessProperties(FiReManagerConfiguration configuration)
         {
+            FiReAccessChannel channel = configuration.AccessChannel;
             return new ServerAccessProperties(
-                configuration.AccessChannel != null ? configuration.AccessChannel.RepositoryUrl : null,
+                channel != null ? channel.RepositoryUrl : null,
                 configuration.Credential,
-                configuration.Proxy);
+                configuration.Proxy,
+                channel != null && channel.AuthenticationRequired);
         }
     }
 }

@@ -1,7 +1,12 @@
 // Stand-in for Nokia.CareSuite.Reporting.FiReReporting: the report of one phone operation sent to
-// the firmware server, its firmware grading and the send-completed event data.
+// the firmware server, its firmware grading, the send-completed event data and the server's report
+// store (reports/ in the server folder).
 using System;
 using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+using Nokia.Enterprise.Repository;
 
 namespace Nokia.CareSuite.Reporting.FiReReporting
 {
@@ -114,5 +119,33 @@ namespace Nokia.CareSuite.Reporting.FiReReporting
         }
 
         public FiReReport Report { get; private set; }
+    }
+
+    /// <summary>The server's report store: each report it is sent lands as one XML file in the server folder's reports/.</summary>
+    public sealed class FiReReportRepository
+    {
+        public ServerAccessProperties AccessProperties { get; set; }
+
+        /// <summary>Stores the report with the reporting session it was sent in (Guid.Empty: none); the answer is the stored file's path.</summary>
+        public string Store(FiReReport report, Guid sessionId)
+        {
+            string folder = Path.Combine(ServerFolder.Open(AccessProperties), "reports");
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, DateTime.Now.ToString("yyyyMMdd_HHmmss_", CultureInfo.InvariantCulture) + Guid.NewGuid().ToString("N") + ".xml");
+            using (XmlWriter writer = XmlWriter.Create(path, new XmlWriterSettings { Indent = true }))
+            {
+                writer.WriteStartElement("FiReReport");
+                writer.WriteAttributeString("session", sessionId.ToString());
+                foreach (var property in typeof(FiReReport).GetProperties())
+                {
+                    object value = property.GetValue(report, null);
+                    writer.WriteElementString(property.Name, Convert.ToString(value is DateTime ? ((DateTime)value).ToString("o") : value, CultureInfo.InvariantCulture));
+                }
+
+                writer.WriteEndElement();
+            }
+
+            return path;
+        }
     }
 }

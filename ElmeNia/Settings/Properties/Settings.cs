@@ -26,5 +26,18 @@ namespace ElmeNia.Settings.Properties
             get { return (int)this["SelectedFireServerConfiguration"]; }
             set { this["SelectedFireServerConfiguration"] = value; }
         }
+
+        /// <summary>
+        /// The file holding the public key of the firmware server's signing key pair (an RSA key
+        /// as .NET writes it, &lt;RSAKeyValue&gt;), which product-support files are checked with.
+        /// A relative path is taken from the current folder. Application-scoped: Save does not write it.
+        /// </summary>
+        [ApplicationScopedSetting]
+        [DefaultSettingValue("server-public-key.xml")]
+        public string ServerPublicKeyFile
+        {
+            get { return (string)this["ServerPublicKeyFile"]; }
+            set { this["ServerPublicKeyFile"] = value; }
+        }
     }
 }

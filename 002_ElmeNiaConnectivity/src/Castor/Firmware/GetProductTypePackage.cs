@@ -176,6 +176,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
 
                 // Reset our result.
                 this.result = string.Empty;
+                this.error = null;
 
                 // Queue the processing of the call to the thread pool.
                 systemHelper.QueueUserWorkItem(GetProductConfigurationCallback);
