@@ -105,6 +105,7 @@ namespace Nokia.Enterprise.Repository.Firmware
                 string root = ServerFolder.Open(access);
                 var latest = Versions(root, productType, productCode)
                     .GroupBy(v => v.ProductType + "/" + v.ProductCode)
+                    .OrderBy(code => code.Key, StringComparer.Ordinal)
                     .SelectMany(code => code.Where(v => v.SoftwareVersion == code.Last().SoftwareVersion))
                     .Select(v => new VariantPackageInfo(v, PackageFolder(root, v)))
                     .ToList();
