@@ -20,7 +20,8 @@ namespace Examples
     /// <summary>
     /// The firmware server calls through a started engine, with name=value options:
     /// select=N (switch to configuration N and save it as the choice), user= and password= (the
-    /// credential), type= (product type when no phone), tpl=FILE (a product-support file to read).
+    /// credential), type= (product type when no phone), tpl=FILE (a product-support file to read),
+    /// cancel=P (cancel the download once it reaches P percent).
     /// Examples.exe server [options] runs those that need no phone; the connectivity example calls
     /// RunOn with the connected product, which adds its variants, the first package's download and
     /// the report of the run.
@@ -116,12 +117,12 @@ namespace Examples
             }
 
             // Without the server the phone's report is still sent: it is kept to be resent next time.
-            int result = info == null ? 0 : DownloadAndReport(engine, info, Path.Combine(work, "Packages"));
+            int result = info == null ? 0 : DownloadAndReport(engine, info, Path.Combine(work, "Packages"), int.Parse(option("cancel") ?? "101"));
             return reached ? result : 1;
         }
 
         /// <summary>Lists the phone's variants, downloads the first package with progress and sends the report of the run.</summary>
-        private static int DownloadAndReport(CastorEngine engine, ProductInfo info, string downloadDirectory)
+        private static int DownloadAndReport(CastorEngine engine, ProductInfo info, string downloadDirectory, int cancelAt)
         {
             var watch = Stopwatch.StartNew();
             ReadOnlyCollection<VariantVersionInfo> variants = engine.FirmwareRepositoryManager.GetListOfAllLatestVariants.GetListOfSoftwareVersionsWithVariantsCall(info.Type, info.ProductCode);
@@ -137,9 +138,22 @@ namespace Examples
                 {
                     int shown = -1;
                     FireDownloadTaskChangedEventArgs result = null;
-                    engine.DownloadManager.DownloadProgressChanged += (s, e) => { if (e.ProgressPercentage / 10 != shown / 10) { shown = e.ProgressPercentage; Console.Write("{0}% ", shown); } };
+                    var task = new DownloadTask(package, downloadDirectory);
+                    engine.DownloadManager.DownloadProgressChanged += (s, e) =>
+                    {
+                        if (e.ProgressPercentage / 10 != shown / 10)
+                        {
+                            shown = e.ProgressPercentage;
+                            Console.Write("{0}% ", shown);
+                        }
+
+                        if (e.ProgressPercentage >= cancelAt)
+                        {
+                            engine.DownloadManager.CancelDownload(task);
+                        }
+                    };
                     engine.DownloadManager.DownloadCompleted += (s, e) => { result = e; done.Set(); };
-                    engine.DownloadManager.StartDownload(new DownloadTask(package, downloadDirectory));
+                    engine.DownloadManager.StartDownload(task);
                     done.Wait();
                     Console.WriteLine();
                     Console.WriteLine("Download {0} into {1}{2}", result.State, downloadDirectory, result.Error != null ? ": " + result.Error.Message : string.Empty);
