@@ -64,7 +64,7 @@ namespace ElmeNia.States.FireLogin
 			var initializing = new StartState();
 			Machine.AddState(initializing);
 
-			initializing.AddConditionalTransition(new CredentialsNeededTransition(pleaseWaitState, fireConnectionLogic));
+			initializing.AddConditionalTransition(new CredentialsNeededTransition(loginState, fireConnectionLogic));
 			initializing.AddConditionalTransition(new OneTimeConnectionEstablishedTransition(pleaseWaitState, recoveryToolLogic));
 			initializing.DefaultTransition = new DefaultTransition(pleaseWaitState);
 			#endregion

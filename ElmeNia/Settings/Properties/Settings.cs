@@ -26,5 +26,16 @@ namespace ElmeNia.Settings.Properties
             get { return (int)this["SelectedFireServerConfiguration"]; }
             set { this["SelectedFireServerConfiguration"] = value; }
         }
+
+        /// <summary>
+        /// The user name last used to log in to the firmware server (the password is never saved).
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string FireServerUserName
+        {
+            get { return (string)this["FireServerUserName"]; }
+            set { this["FireServerUserName"] = value; }
+        }
     }
 }

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ElmeNia
+{
+	public partial class App : Application
+	{
+	}
+}

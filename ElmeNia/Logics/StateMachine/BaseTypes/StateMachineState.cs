@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+
+namespace ElmeNia.StateMachine.BaseTypes
+{
+	/// <summary>
+	/// A state that runs a nested machine of states; it finishes when the nested machine reaches a
+	/// state with no way out.
+	/// </summary>
+	public abstract class StateMachineState : BaseState
+	{
+		protected StateMachineState()
+		{
+			Machine = new NestedMachine();
+			Machine.Finished += MachineFinished;
+		}
+
+		protected NestedMachine Machine { get; private set; }
+
+		public override void Start()
+		{
+			base.Start();
+			Machine.Start();
+		}
+
+		public override void Stop()
+		{
+			Machine.Stop();
+			base.Stop();
+		}
+
+		void MachineFinished(object sender, TransitionEventArgs e)
+		{
+			RaiseStateFinished(e);
+		}
+
+		/// <summary>
+		/// Runs the states added to it, starting with the first one added. When the current state
+		/// finishes it is stopped and the transition it names is followed; with none, the machine
+		/// finishes.
+		/// </summary>
+		protected class NestedMachine
+		{
+			readonly List<BaseState> states = new List<BaseState>();
+			BaseState current;
+
+			public event EventHandler<TransitionEventArgs> Finished;
+
+			public void AddState(BaseState state)
+			{
+				states.Add(state);
+				state.StateFinished += StateFinished;
+			}
+
+			public void Start()
+			{
+				Stop();
+				Enter(states[0]);
+			}
+
+			public void Stop()
+			{
+				if (current != null) {
+					var state = current;
+					current = null;
+					state.Stop();
+				}
+			}
+
+			void Enter(BaseState state)
+			{
+				current = state;
+				state.Start();
+			}
+
+			void StateFinished(object sender, TransitionEventArgs e)
+			{
+				var state = (BaseState)sender;
+				if (state != current) {
+					return;
+				}
+
+				state.Stop();
+				var transition = state.GetTransition(e);
+				if (transition == null) {
+					current = null;
+					var handler = Finished;
+					if (handler != null) {
+						handler(this, e);
+					}
+					return;
+				}
+
+				Enter(transition.TargetState);
+			}
+		}
+	}
+}
