@@ -35,9 +35,9 @@ namespace ElmeNia.StateMachine.BaseTypes
 		}
 
 		/// <summary>
-		/// Runs the states added to it, starting with the first one added. When the current state
-		/// finishes it is stopped and the transition it names is followed; with none, the machine
-		/// finishes.
+		/// Runs its states, starting with the first one added. When the current state finishes it is
+		/// stopped and the transition it names is followed, also to a state that was not added (an
+		/// end state); with no transition, the machine finishes.
 		/// </summary>
 		protected class NestedMachine
 		{
@@ -49,7 +49,6 @@ namespace ElmeNia.StateMachine.BaseTypes
 			public void AddState(BaseState state)
 			{
 				states.Add(state);
-				state.StateFinished += StateFinished;
 			}
 
 			public void Start()
@@ -61,29 +60,30 @@ namespace ElmeNia.StateMachine.BaseTypes
 			public void Stop()
 			{
 				if (current != null) {
-					var state = current;
-					current = null;
-					state.Stop();
+					Leave(current);
 				}
 			}
 
 			void Enter(BaseState state)
 			{
 				current = state;
+				state.StateFinished += StateFinished;
 				state.Start();
+			}
+
+			void Leave(BaseState state)
+			{
+				current = null;
+				state.StateFinished -= StateFinished;
+				state.Stop();
 			}
 
 			void StateFinished(object sender, TransitionEventArgs e)
 			{
 				var state = (BaseState)sender;
-				if (state != current) {
-					return;
-				}
-
-				state.Stop();
+				Leave(state);
 				var transition = state.GetTransition(e);
 				if (transition == null) {
-					current = null;
 					var handler = Finished;
 					if (handler != null) {
 						handler(this, e);
