@@ -3,56 +3,145 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using ElmeNia.Connectivity.Castor;
+using ElmeNia.Connectivity.Castor.CustomEventArgs;
 using Nokia.CareSuite.Connectivity;
+using Nokia.CareSuite.DataPackages;
 
 namespace Examples
 {
     /// <summary>
-    /// Examples.exe connectivity [seconds]: starts the connectivity engine, waits for the phone (default 3 s),
-    /// selects its connection, prints the connected product's family, info and battery, stops the engine.
+    /// Examples.exe connectivity [seconds] [package.vpl]: starts the connectivity engine, waits for the phone
+    /// (default 3 s), selects its connection, prints the connected product's family, info and battery; given a
+    /// package, flashes the phone with it (printing progress, answering a prompt with continue) and prints the
+    /// software version it runs afterwards; stops the engine.
     /// </summary>
     internal static class ConnectivityExample
     {
         public static int Run(string[] args)
         {
-            int seconds = args.Length > 1 ? int.Parse(args[1], CultureInfo.InvariantCulture) : 3;
+            int seconds = 3;
+            string vplPath = null;
+            foreach (string arg in args.Skip(1))
+            {
+                int number;
+                if (int.TryParse(arg, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
+                {
+                    seconds = number;
+                }
+                else
+                {
+                    vplPath = arg;
+                }
+            }
+
+            // Like a window's dispatcher, this context runs the engine's events one after another.
+            SynchronizationContext.SetSynchronizationContext(new InOrderContext());
             var engine = new CastorEngine();
             engine.Start();
             try
             {
-                IConnection connection = WaitForPhone(engine.ConnectionSelection, TimeSpan.FromSeconds(seconds));
-                if (connection == null)
-                {
-                    Console.WriteLine("No phone connected.");
-                    return 1;
-                }
-
-                engine.ConnectionSelection.SelectConnection(connection);
-                IProduct product = engine.SelectedProduct.Product;
+                IProduct product = SelectPhone(engine, seconds);
                 if (product == null)
                 {
-                    Console.WriteLine("Connection {0} reaches no product.", connection.ConnectionId);
                     return 1;
                 }
 
-                Console.WriteLine("Connection: {0}", connection.ConnectionId);
-                Console.WriteLine("Family: {0}", product.AdaptationName());
-                ProductInfo info = product.Info();
-                Console.WriteLine("Product code: {0}", info.ProductCode);
-                Console.WriteLine("Name: {0}", info.Name);
-                Console.WriteLine("Type: {0}", info.Type);
-                Console.WriteLine("Software version: {0}", info.SwVersion);
-                Console.WriteLine("IMEI: {0}", info.Imei);
-                Console.WriteLine("Basic product code: {0}", info.BasicProductCode);
-                Console.WriteLine("Hardware id: {0}", info.HardwareId);
-                ProductBatteryInfo battery = product.BatteryInfo();
-                Console.WriteLine("Battery: {0:P0}{1}", battery.Level, battery.Charging ? ", charging" : string.Empty);
+                PrintInfo(product);
+                if (vplPath != null && !Flash(engine, product, vplPath, seconds))
+                {
+                    return 1;
+                }
+
                 return 0;
             }
             finally
             {
                 engine.Stop();
             }
+        }
+
+        /// <summary>Waits for the phone and selects it; the connected product, or null (said why).</summary>
+        private static IProduct SelectPhone(CastorEngine engine, int seconds)
+        {
+            IConnection connection = WaitForPhone(engine.ConnectionSelection, TimeSpan.FromSeconds(seconds));
+            if (connection == null)
+            {
+                Console.WriteLine("No phone connected.");
+                return null;
+            }
+
+            engine.ConnectionSelection.SelectConnection(connection);
+            IProduct product = engine.SelectedProduct.Product;
+            if (product == null)
+            {
+                Console.WriteLine("Connection {0} reaches no product.", connection.ConnectionId);
+                return null;
+            }
+
+            Console.WriteLine("Connection: {0}", connection.ConnectionId);
+            return product;
+        }
+
+        private static void PrintInfo(IProduct product)
+        {
+            Console.WriteLine("Family: {0}", product.AdaptationName());
+            ProductInfo info = product.Info();
+            Console.WriteLine("Product code: {0}", info.ProductCode);
+            Console.WriteLine("Name: {0}", info.Name);
+            Console.WriteLine("Type: {0}", info.Type);
+            Console.WriteLine("Software version: {0}", info.SwVersion);
+            Console.WriteLine("IMEI: {0}", info.Imei);
+            Console.WriteLine("Basic product code: {0}", info.BasicProductCode);
+            Console.WriteLine("Hardware id: {0}", info.HardwareId);
+            ProductBatteryInfo battery = product.BatteryInfo();
+            Console.WriteLine("Battery: {0:P0}{1}", battery.Level, battery.Charging ? ", charging" : string.Empty);
+        }
+
+        /// <summary>Flashes the phone with the package; true when it ends in success.</summary>
+        private static bool Flash(CastorEngine engine, IProduct product, string vplPath, int seconds)
+        {
+            IRefurbish flasher = product.RefurbishInterface();
+            ConnFlashingCompletedEventArgs result = null;
+            int shown = -10;
+            using (var done = new ManualResetEventSlim())
+            {
+                flasher.FlashingDeviceStatusChanged += (sender, e) => Console.WriteLine(e.Message);
+                flasher.FlashingProgressChanged += (sender, e) =>
+                {
+                    if (e.ProgressPercentage >= shown + 10 || (e.ProgressPercentage == 100 && shown != 100))
+                    {
+                        shown = e.ProgressPercentage;
+                        Console.WriteLine("Progress: {0}%", shown);
+                    }
+                };
+                flasher.FlashingUserActionRequest += (sender, e) =>
+                {
+                    Console.WriteLine("Question: {0}", e.UserInteractionMessage);
+                    Console.WriteLine("Answer: continue");
+                    e.ContinueAction = true;
+                };
+                flasher.FlashingCompleted += (sender, e) =>
+                {
+                    result = e;
+                    done.Set();
+                };
+
+                Console.WriteLine("Flashing {0}", vplPath);
+                flasher.StartRefurbishAsync(new DataPackageInfo(product.Info().Type, vplPath));
+                done.Wait();
+            }
+
+            if (!result.Success)
+            {
+                Console.WriteLine("Flashing failed: error code {0} ({1}): {2}", result.ErrorCode, result.UriData, result.Exception != null ? result.Exception.Message : string.Empty);
+                return false;
+            }
+
+            Console.WriteLine("Flashing completed.");
+            // The phone may have restarted into a new connection: select it again.
+            product = SelectPhone(engine, seconds);
+            Console.WriteLine("Software version now: {0}", product != null ? product.Info().SwVersion : "(phone not back)");
+            return true;
         }
 
         /// <summary>The first connection the engine lists, waiting for one to be added.</summary>
@@ -74,6 +163,29 @@ namespace Examples
                 finally
                 {
                     selection.ConnectionAdded -= handler;
+                }
+            }
+        }
+
+        /// <summary>Runs each posted callback at once, in order, with itself current.</summary>
+        private sealed class InOrderContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Send(d, state);
+            }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                SynchronizationContext old = Current;
+                SetSynchronizationContext(this);
+                try
+                {
+                    d(state);
+                }
+                finally
+                {
+                    SetSynchronizationContext(old);
                 }
             }
         }

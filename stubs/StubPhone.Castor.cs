@@ -32,10 +32,10 @@ namespace Stubs
             return value;
         }
 
-        /// <summary>The Murzim boot mode: "ncsd" (normal), "uefi" or "label"; a phone that names none runs normally.</summary>
+        /// <summary>The Murzim boot mode: "ncsd" (normal), "uefi" or "label"; a phone that names none runs normally, a dead one runs UEFI.</summary>
         public string MurzimMode
         {
-            get { return (this["murzimMode"] ?? "ncsd").Trim().ToLowerInvariant(); }
+            get { return Dead ? "uefi" : (this["murzimMode"] ?? "ncsd").Trim().ToLowerInvariant(); }
         }
 
         /// <summary>The child elements of an element of the description; null when the element is not there.</summary>

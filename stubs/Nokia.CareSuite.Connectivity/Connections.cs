@@ -52,7 +52,7 @@ namespace Nokia.CareSuite.Connectivity
 
         public string ProductId
         {
-            get { return phone["productId"]; }
+            get { return phone["productId"] ?? phone.UsbIds; }
         }
 
         public bool ProductConnected

@@ -1,6 +1,6 @@
 // Stand-in for Nokia.CareSuite.Connectivity.FuseConnectivity: loads the stand-in Fuse and watches
 // the "USB cable" (the stand-in phone of STUB_PHONE), telling the connectivities built on it when
-// a phone arrives or leaves.
+// a phone arrives or leaves, and leaves and arrives again when it restarts into another mode.
 using System;
 using System.Threading;
 using FuseLib;
@@ -39,11 +39,13 @@ namespace Nokia.CareSuite.Connectivity
                 IFuseLoader loader = new FuseLoaderClass();
                 Diagnostics.Tracer<FuseConnectivity>.WriteInformation("Fuse {0} loaded", loader.FuseVersion);
                 watcher = new Timer(state => Watch(), null, WatchPeriod, WatchPeriod);
+                StubPhone.Reenumerated += PhoneReenumerated;
             }
         }
 
         public void Dispose()
         {
+            StubPhone.Reenumerated -= PhoneReenumerated;
             lock (sync)
             {
                 if (watcher != null)
@@ -59,6 +61,21 @@ namespace Nokia.CareSuite.Connectivity
         private void Watch()
         {
             Change(StubPhone.Current, true);
+        }
+
+        private void PhoneReenumerated(object sender, EventArgs e)
+        {
+            var phone = (StubPhone)sender;
+            lock (sync)
+            {
+                if (watcher == null || !ReferenceEquals(phone, attached))
+                {
+                    return;
+                }
+            }
+
+            PhoneLeft?.Invoke(this, new PhoneEventArgs(phone));
+            PhoneArrived?.Invoke(this, new PhoneEventArgs(phone));
         }
 
         private void Change(StubPhone phone, bool watching)

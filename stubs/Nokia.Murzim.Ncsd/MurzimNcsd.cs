@@ -1,5 +1,6 @@
 // Stand-in for Nokia.Murzim.Ncsd, the component that talks to a Murzim phone running normally
-// (NCSD): it reads the phone's identity and battery from the stand-in phone.
+// (NCSD): it reads the phone's identity and battery from the stand-in phone, and restarts it into
+// UEFI (the phone leaves the USB bus and comes back in its UEFI mode).
 using System;
 using Nokia.CareSuite.Connectivity;
 using Nokia.Murzim.Connectivity;
@@ -102,7 +103,14 @@ namespace Nokia.Murzim.Ncsd
 
             public void SetDeviceMode(WindowsPhone8UefiStartFlag startFlag, WindowsPhone8ResetMethod resetMethod)
             {
-                throw new NotImplementedException("Murzim mode switching comes with flashing.");
+                StubPhone phone = Phone();
+                if (phone.MurzimMode != "ncsd")
+                {
+                    throw new InvalidOperationException("The phone does not run normally (NCSD).");
+                }
+
+                phone["murzimMode"] = "uefi";
+                phone.Reenumerate();
             }
 
             private StubPhone Phone()

@@ -1,6 +1,55 @@
 // Stand-in for Nokia.Murzim.Uefi.BootManager and Nokia.Murzim.Uefi.PhoneInfoApp: the UEFI boot
-// manager and phone information application of a Murzim phone.
+// manager and phone information application of a Murzim phone in UEFI. The boot manager reports
+// its own (the stand-in's) version and the phone's battery; the phone information application
+// reads the phone's identity and, continuing the boot, restarts it (normally, or into UEFI again
+// while it is dead).
 using System;
+using Nokia.CareSuite.Connectivity;
+using Stubs;
+
+namespace Nokia.Murzim.Uefi
+{
+    /// <summary>What the UEFI applications of the stand-in reach: a Murzim phone in UEFI.</summary>
+    internal abstract class UefiComponent
+    {
+        private IPhoneLink link;
+
+        protected UefiComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection)
+        {
+            link = connection as IPhoneLink;
+            if (link == null)
+            {
+                throw new ArgumentException("Not a Murzim connection", "connection");
+            }
+        }
+
+        public void Initialize()
+        {
+            Phone();
+        }
+
+        public void Release()
+        {
+            link = null;
+        }
+
+        protected StubPhone Phone()
+        {
+            if (link == null)
+            {
+                throw new ObjectDisposedException(GetType().Name);
+            }
+
+            StubPhone phone = link.Phone;
+            if (phone == null || phone.MurzimMode != "uefi")
+            {
+                throw new InvalidOperationException("No Murzim phone in UEFI on the connection.");
+            }
+
+            return phone;
+        }
+    }
+}
 
 namespace Nokia.Murzim.Uefi.BootManager
 {
@@ -25,7 +74,50 @@ namespace Nokia.Murzim.Uefi.BootManager
     {
         public static IMurzimBootManager CreateInstance(Nokia.Murzim.Connectivity.IMurzimConnection connection)
         {
-            throw new NotImplementedException("The Murzim boot manager comes with recovery.");
+            return new BootManagerComponent(connection);
+        }
+
+        private sealed class BootManagerComponent : UefiComponent, IMurzimBootManager
+        {
+            internal BootManagerComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection) : base(connection)
+            {
+            }
+
+            public BootManagerInfo InfoQuery()
+            {
+                Phone();
+                Version version = typeof(MurzimBootManager).Assembly.GetName().Version;
+                return new BootManagerInfo
+                {
+                    UefiApp = "BootManager",
+                    BootManagerApplicationVersion = version,
+                    BootManagerProtocolVersion = version,
+                    FlashAppApplicationVersion = version,
+                    FlashAppProtocolVersion = version
+                };
+            }
+
+            public BootManagerBatteryStatus BatteryStatus()
+            {
+                return new BootManagerBatteryStatus { ChargingPercent = Phone().Int("battery") };
+            }
+
+            /// <summary>The stand-in's UEFI applications all answer at once, so starting one only needs the phone there.</summary>
+            public void RebootToPhoneInfoApp()
+            {
+                Phone();
+            }
+
+            public void RebootToFlashApp()
+            {
+                Phone();
+            }
+
+            /// <summary>The stand-in's UEFI never times out.</summary>
+            public void DisableTimeouts()
+            {
+                Phone();
+            }
         }
     }
 
@@ -73,7 +165,36 @@ namespace Nokia.Murzim.Uefi.PhoneInfoApp
     {
         public static IMurzimPhoneInfoApp CreateInstance(Nokia.Murzim.Connectivity.IMurzimConnection connection)
         {
-            throw new NotImplementedException("The Murzim phone info application comes with recovery.");
+            return new PhoneInfoAppComponent(connection);
+        }
+
+        private sealed class PhoneInfoAppComponent : UefiComponent, IMurzimPhoneInfoApp
+        {
+            internal PhoneInfoAppComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection) : base(connection)
+            {
+            }
+
+            public string ReadTypeDesignator()
+            {
+                return Phone().Required("typeDesignator");
+            }
+
+            public string ReadProductCode()
+            {
+                return Phone().Required("productCode");
+            }
+
+            public string ReadImei()
+            {
+                return Phone().Required("imei");
+            }
+
+            public void ContinueBoot()
+            {
+                StubPhone phone = Phone();
+                phone["murzimMode"] = phone.Dead ? "uefi" : "ncsd";
+                phone.Reenumerate();
+            }
         }
     }
 }

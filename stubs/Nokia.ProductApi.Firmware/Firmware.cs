@@ -4,8 +4,18 @@ using System;
 
 namespace Nokia.ProductApi.Firmware
 {
+    public delegate void FirmwareUpdateProgressEventHandler(string status, int current, int total);
+
+    public delegate void FirmwareUpdateUserActionEventHandler(int userActionType);
+
     public interface IFirmwareUpdate7
     {
+        event FirmwareUpdateProgressEventHandler OnProgress;
+
+        event FirmwareUpdateProgressEventHandler OnSubProgress;
+
+        event FirmwareUpdateUserActionEventHandler OnUserActionRequest;
+
         void AddAllProductData(string vplPath);
 
         void AddAllVariantData(string vplPath);

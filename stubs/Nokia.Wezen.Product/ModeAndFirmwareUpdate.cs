@@ -1,8 +1,16 @@
 // Stand-in for Nokia.Wezen.Product.OperatingMode and Nokia.Wezen.Product.Programming.FirmwareUpdate:
-// the mode control and firmware update components of a Wezen phone.
+// the mode control and firmware update components of a Wezen phone. The mode is the phone's
+// wezenMode (normal or flash; a dead phone starts in flash). A firmware update (Recovery) puts
+// the phone into flash mode, programs the images of the variant configuration's package and
+// brings it back to normal mode; a missing image fails (FileNotFoundException) and leaves the
+// phone as it was, in flash mode.
 using System;
 using System.ComponentModel;
+using System.Linq;
+using Nokia.CareSuite.Connectivity;
+using Nokia.Wezen.VariantPackage.DataPackage20;
 using Nokia.WindowsPhone7.Definitions.OperatingMode;
+using Stubs;
 
 namespace Nokia.Wezen.Product.OperatingMode
 {
@@ -21,13 +29,76 @@ namespace Nokia.Wezen.Product.OperatingMode
     {
         public static IWezenMode CreateInstance(Nokia.Wezen.Connectivity.IWezenConnection connection)
         {
-            throw new NotImplementedException("Wezen mode control comes with recovery.");
+            var link = connection as IPhoneLink;
+            if (link == null)
+            {
+                throw new ArgumentException("Not a Wezen connection", "connection");
+            }
+
+            return new ModeComponent(link);
+        }
+
+        private sealed class ModeComponent : IWezenMode
+        {
+            private IPhoneLink link;
+
+            internal ModeComponent(IPhoneLink link)
+            {
+                this.link = link;
+            }
+
+            public void Initialize()
+            {
+                Phone();
+            }
+
+            public void Release()
+            {
+                link = null;
+            }
+
+            public WindowsPhone7ProductOperatingMode GetMode()
+            {
+                StubPhone phone = Phone();
+                string mode = phone["wezenMode"] ?? (phone.Dead ? "flash" : "normal");
+                return string.Equals(mode.Trim(), "flash", StringComparison.OrdinalIgnoreCase)
+                    ? WindowsPhone7ProductOperatingMode.Flash
+                    : WindowsPhone7ProductOperatingMode.Normal;
+            }
+
+            public void SetMode(WindowsPhone7ProductOperatingMode mode)
+            {
+                if (mode == WindowsPhone7ProductOperatingMode.Unknown)
+                {
+                    throw new ArgumentException("Unknown mode", "mode");
+                }
+
+                Phone()["wezenMode"] = mode == WindowsPhone7ProductOperatingMode.Flash ? "flash" : "normal";
+            }
+
+            private StubPhone Phone()
+            {
+                if (link == null)
+                {
+                    throw new ObjectDisposedException("IWezenMode");
+                }
+
+                StubPhone phone = link.Phone;
+                if (phone == null)
+                {
+                    throw new InvalidOperationException("No Wezen phone on the connection.");
+                }
+
+                return phone;
+            }
         }
     }
 }
 
 namespace Nokia.Wezen.Product.Programming.FirmwareUpdate
 {
+    using Nokia.Wezen.Product.OperatingMode;
+
     public interface IWezenFirmwareUpdate
     {
         event EventHandler<ProgressChangedEventArgs> ProgressChanged;
@@ -43,10 +114,62 @@ namespace Nokia.Wezen.Product.Programming.FirmwareUpdate
     {
         public static IWezenFirmwareUpdate CreateInstance(
             Nokia.Wezen.Connectivity.IWezenConnection connection,
-            Nokia.Wezen.VariantPackage.DataPackage20.IWezenVariantConfiguration variantConfiguration,
-            Nokia.Wezen.Product.OperatingMode.IWezenMode mode)
+            IWezenVariantConfiguration variantConfiguration,
+            IWezenMode mode)
         {
-            throw new NotImplementedException("Wezen firmware update comes with flashing and recovery.");
+            var link = connection as IPhoneLink;
+            if (link == null)
+            {
+                throw new ArgumentException("Not a Wezen connection", "connection");
+            }
+
+            return new FirmwareUpdateComponent(link, (WezenVariantConfiguration.Configuration)variantConfiguration, mode);
+        }
+
+        private sealed class FirmwareUpdateComponent : IWezenFirmwareUpdate
+        {
+            private readonly WezenVariantConfiguration.Configuration variantConfiguration;
+            private readonly IWezenMode mode;
+            private IPhoneLink link;
+
+            internal FirmwareUpdateComponent(IPhoneLink link, WezenVariantConfiguration.Configuration variantConfiguration, IWezenMode mode)
+            {
+                this.link = link;
+                this.variantConfiguration = variantConfiguration;
+                this.mode = mode;
+            }
+
+            public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
+
+            public void Initialize()
+            {
+                if (link == null || link.Phone == null)
+                {
+                    throw new InvalidOperationException("No Wezen phone on the connection.");
+                }
+            }
+
+            public void Release()
+            {
+                link = null;
+            }
+
+            public void Recovery()
+            {
+                StubPhone phone = link != null ? link.Phone : null;
+                if (phone == null)
+                {
+                    throw new InvalidOperationException("No Wezen phone on the connection.");
+                }
+
+                StubPackage package = variantConfiguration.Package;
+                mode.SetMode(WindowsPhone7ProductOperatingMode.Flash);
+                phone.Program(
+                    package.Files.Select(f => f.Path).ToList(),
+                    package.SoftwareVersion,
+                    percent => ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(percent, null)));
+                mode.SetMode(WindowsPhone7ProductOperatingMode.Normal);
+            }
         }
     }
 }

@@ -14,9 +14,20 @@ namespace Nokia.WindowsPhone8.Definitions.OperatingMode
 
     public static class WindowsPhone8ProductOperatingModeConverter
     {
+        /// <summary>The mode a Murzim phone's USB ids ("VID_0421&amp;PID_0661") stand for; Unknown for other ids.</summary>
         public static WindowsPhone8ProductOperatingMode MapVidAndPid(string vidAndPid)
         {
-            throw new NotImplementedException("Mapping USB ids to Murzim modes comes with recovery.");
+            switch (Stubs.StubPhone.MurzimModeOfUsbIds(vidAndPid))
+            {
+                case "ncsd":
+                    return WindowsPhone8ProductOperatingMode.ProductMode;
+                case "label":
+                    return WindowsPhone8ProductOperatingMode.TestMode;
+                case "uefi":
+                    return WindowsPhone8ProductOperatingMode.UefiApp;
+                default:
+                    return WindowsPhone8ProductOperatingMode.Unknown;
+            }
         }
     }
 }

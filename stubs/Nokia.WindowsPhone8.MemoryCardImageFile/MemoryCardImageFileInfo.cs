@@ -1,4 +1,5 @@
-// Stand-in for Nokia.WindowsPhone8.MemoryCardImageFile: reads the content size of a memory card image.
+// Stand-in for Nokia.WindowsPhone8.MemoryCardImageFile: reads the content size of a memory card image
+// (the stand-in's image content is the whole file).
 using System;
 
 namespace Nokia.WindowsPhone8.MemoryCardImageFile
@@ -15,7 +16,7 @@ namespace Nokia.WindowsPhone8.MemoryCardImageFile
         /// <summary>The image's content size in 512-byte sectors.</summary>
         public int ReadImageContentSize()
         {
-            throw new NotImplementedException("Reading memory card images comes with flashing.");
+            return (int)((new System.IO.FileInfo(path).Length + 511) / 512);
         }
     }
 }

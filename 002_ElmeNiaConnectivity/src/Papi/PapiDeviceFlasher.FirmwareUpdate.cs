@@ -1,4 +1,3 @@
-using System;
 using Nokia.ProductApi.Firmware;
 
 namespace ElmeNia.Connectivity.Papi
@@ -6,11 +5,14 @@ namespace ElmeNia.Connectivity.Papi
     public sealed partial class PapiDeviceFlasher
     {
         /// <summary>
-        /// What the product is set up with before a refurbish.
+        /// What the product is set up with before a refurbish: the connection it talks to the
+        /// running phone over. The phone answers over it, so its product data are read before
+        /// programming and written back after it (a refurbish).
         /// </summary>
         private object CaptureDeviceContext()
         {
-            throw new NotImplementedException("Flashing Papi phones comes with the flashing issue.");
+            refurbish = true;
+            return product.Communication.Connection;
         }
 
         /// <summary>
@@ -18,7 +20,11 @@ namespace ElmeNia.Connectivity.Papi
         /// </summary>
         private IFirmwareUpdate7 GetFirmwareUpdate()
         {
-            throw new NotImplementedException("Flashing Papi phones comes with the flashing issue.");
+            IFirmwareUpdate7 firmwareUpdate = product.FirmwareUpdate;
+            firmwareUpdate.OnProgress += FirmwareUpdateProgress_OnProgress;
+            firmwareUpdate.OnSubProgress += FirmwareUpdateProgress_OnSubProgress;
+            firmwareUpdate.OnUserActionRequest += FirmwareUpdateProgress_OnUserActionRequest;
+            return firmwareUpdate;
         }
     }
 }

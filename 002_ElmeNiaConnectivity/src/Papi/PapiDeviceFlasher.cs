@@ -99,6 +99,7 @@ namespace ElmeNia.Connectivity.Papi
         private void WorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             var refurbishFailureReason = string.Empty;
+            this.TurnAutoDriverUpdateOn();
             if (e.Error != null)
             {
                 Tracer<PapiDeviceFlasher>.WriteError(e.Error);
@@ -140,7 +141,7 @@ namespace ElmeNia.Connectivity.Papi
         /// <param name="e">DoWorkEventArgs</param>
         private void DoRefurbish(object sender, DoWorkEventArgs e)
         {
-            this.TurnAutoDriverUpdateOn();
+            this.TryTurnAutoDriverUpdateOff();
 
             Tracer<PapiDeviceFlasher>.WriteInformation("Refurbish is starting...");
             product.ApplyProperties(dataPackageInfo.ProductType);

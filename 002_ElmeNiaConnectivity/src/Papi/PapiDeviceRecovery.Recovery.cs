@@ -1,4 +1,6 @@
 using System;
+using Nokia.ProductApi.Framework;
+using FiReUriData = ElmeNia.Connectivity.Castor.FiReReport.DataProvider.FiReUriData.UriData;
 
 namespace ElmeNia.Connectivity.Papi
 {
@@ -10,7 +12,35 @@ namespace ElmeNia.Connectivity.Papi
         /// </summary>
         private void DoRecovery(Nokia.CareSuite.DataPackages.DataPackageInfo dataPackage, Castor.FlashingSettings settings)
         {
-            this.error = new NotImplementedException("Recovering Papi phones comes with the flashing issue.");
+            this.error = null;
+            this.uriData = FiReUriData.FirmwareUpdateSuccessful;
+            this.dataPackageInfo = dataPackage;
+            this.flashingSettings = settings;
+
+            try
+            {
+                this.firmwareUpdate = this.product.FirmwareUpdate;
+                this.firmwareUpdate.OnProgress += this.HandleFirmwareUpdateOnProgressEvent;
+                this.firmwareUpdate.OnSubProgress += this.HandleFirmwareUpdateOnSubProgressEvent;
+                this.firmwareUpdate.OnUserActionRequest += this.HandleFirmwareUpdateOnUserActionRequest;
+
+                this.TryForceProductDetection();
+                this.TryLoadVariantConfiguration(this.product as ITaDataPackageControl2, dataPackage.VplPath);
+                this.TryDeviceRecovery();
+            }
+            catch (Exception ex)
+            {
+                this.error = ex;
+            }
+            finally
+            {
+                if (this.firmwareUpdate != null)
+                {
+                    this.firmwareUpdate.OnProgress -= this.HandleFirmwareUpdateOnProgressEvent;
+                    this.firmwareUpdate.OnSubProgress -= this.HandleFirmwareUpdateOnSubProgressEvent;
+                    this.firmwareUpdate.OnUserActionRequest -= this.HandleFirmwareUpdateOnUserActionRequest;
+                }
+            }
         }
     }
 }

@@ -31,6 +31,7 @@ namespace ElmeNia.Connectivity.Wezen
         public WezenProgrammException(Exception ex) : base(ex.Message, ex)
         {
             this.BaseException = ex;
+            this.HResult = ex.HResult;
         }
 
         /// <summary>

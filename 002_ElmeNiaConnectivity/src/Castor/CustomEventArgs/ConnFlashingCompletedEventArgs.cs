@@ -15,7 +15,7 @@ namespace ElmeNia.Connectivity.Castor.CustomEventArgs
         /// <param name="errorCode">The error code.</param>
         /// <param name="releaseConnection">if set to <c>true</c> [release connection].</param>
         public ConnFlashingCompletedEventArgs(bool success, string errorCode, bool releaseConnection)
-            : base(null, success, null)
+            : base(null, false, null)
         {
             Success = success;
             ErrorCode = errorCode;
@@ -31,7 +31,7 @@ namespace ElmeNia.Connectivity.Castor.CustomEventArgs
         /// <param name="exception">The Exception.</param>
         /// <param name="releaseConnection">if set to <c>true</c> [release connection].</param>
         public ConnFlashingCompletedEventArgs(bool success, string errorCode, UriData uriData, System.Exception exception, bool releaseConnection)
-            : base(null, success, null)
+            : base(null, false, null)
         {
             // Exception and UriData are settable after construction, while the outcome fields are
             // fixed.
