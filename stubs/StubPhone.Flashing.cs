@@ -105,7 +105,7 @@ namespace Stubs
                 this["softwareVersion"] = softwareVersion;
             }
 
-            this["dead"] = "0";
+            this["dead"] = null;
         }
     }
 }
