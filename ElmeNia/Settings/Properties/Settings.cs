@@ -28,6 +28,17 @@ namespace ElmeNia.Settings.Properties
         }
 
         /// <summary>
+        /// The user name last used to log in to the firmware server (the password is never saved).
+        /// </summary>
+        [UserScopedSetting]
+        [DefaultSettingValue("")]
+        public string FireServerUserName
+        {
+            get { return (string)this["FireServerUserName"]; }
+            set { this["FireServerUserName"] = value; }
+        }
+
+        /// <summary>
         /// The file holding the public key of the firmware server's signing key pair (an RSA key
         /// as .NET writes it, &lt;RSAKeyValue&gt;), which product-support files are checked with.
         /// A relative path is taken from the current folder. Application-scoped: Save does not write it.
