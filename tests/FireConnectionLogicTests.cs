@@ -14,8 +14,6 @@ namespace Tests
     /// </summary>
     public class FireConnectionLogicTests : IDisposable
     {
-        private const string PendingIssue6 = "Pending issue 6: the stand-in firmware server (usergroups.cfg, credential check) is not in this branch yet.";
-
         private readonly string previousDirectory = Environment.CurrentDirectory;
         private readonly string directory = Path.Combine(Path.GetTempPath(), "firelogin-" + Guid.NewGuid().ToString("N"));
         private RecoveryToolLogic logic;
@@ -59,7 +57,7 @@ namespace Tests
             return logic.FireConnectionLogic;
         }
 
-        [Fact(Skip = PendingIssue6)]
+        [Fact]
         public void ServerList_ComesFromUsergroupsCfgAndTheSavedIndexIsSelected()
         {
             ElmeNia.Settings.Properties.Settings.Default.SelectedFireServerConfiguration = 1;
@@ -82,7 +80,7 @@ namespace Tests
             Assert.Null(fire.GetSelectedConfigurationName());
         }
 
-        [Fact(Skip = PendingIssue6)]
+        [Fact]
         public void CredentialsNeededToLogin_FollowsTheNamedServersConfiguration()
         {
             FireConnectionLogic fire = Start();
@@ -92,7 +90,7 @@ namespace Tests
             Assert.False(fire.CredentialsNeededToLogin("Unknown"));
         }
 
-        [Fact(Skip = PendingIssue6)]
+        [Fact]
         public void SelectingAServer_DropsTheCredentialsAndIsSavedForTheNextStart()
         {
             FireConnectionLogic fire = Start();
@@ -107,7 +105,7 @@ namespace Tests
             Assert.Equal("Closed", Start().GetSelectedConfigurationName());
         }
 
-        [Fact(Skip = PendingIssue6)]
+        [Fact]
         public void SetCredentials_SavesTheUserNameForTheLoginScreen()
         {
             FireConnectionLogic fire = Start();
@@ -119,7 +117,7 @@ namespace Tests
             Assert.Equal("tester", fire.GetFireServerUserNameSettings());
         }
 
-        [Fact(Skip = PendingIssue6)]
+        [Fact]
         public void CheckConnection_RefusesWrongCredentialsAndAcceptsRightOnes()
         {
             FireConnectionLogic fire = Start();
@@ -136,8 +134,7 @@ namespace Tests
 
         /// <summary>
         /// Writes usergroups.cfg and a stand-in server folder per configuration; a folder whose
-        /// configuration needs a login holds the accepted user:password. PENDING ISSUE 6: the format
-        /// must follow the README's section on the stand-in firmware server.
+        /// configuration needs a login holds the accepted user:password (README: the stand-in firmware server).
         /// </summary>
         private void WriteServers(string[] names, bool[] loginNeeded, string accepted)
         {
@@ -151,7 +148,7 @@ namespace Tests
             }
 
             File.WriteAllLines(Path.Combine(directory, "usergroups.cfg"),
-                names.Select((name, i) => name + "|" + Path.Combine(directory, name) + "|" + (loginNeeded[i] ? "nol" : "none")));
+                names.SelectMany((name, i) => new[] { "[" + name + "]", "repositoryUrl = " + Path.Combine(directory, name), "authenticationRequired = " + (loginNeeded[i] ? "yes" : "no") }));
         }
     }
 }
