@@ -13,7 +13,7 @@ namespace Examples
     /// Examples.exe connectivity [seconds] [package.vpl]: starts the connectivity engine, waits for the phone
     /// (default 3 s), selects its connection, prints the connected product's family, info and battery; given a
     /// package, flashes the phone with it (printing progress, answering a prompt with continue) and prints the
-    /// software version it runs afterwards; stops the engine.
+    /// software version it runs afterwards; then the server calls of ServerExample (name=value options); stops the engine.
     /// </summary>
     internal static class ConnectivityExample
     {
@@ -28,7 +28,7 @@ namespace Examples
                 {
                     seconds = number;
                 }
-                else
+                else if (!arg.Contains("="))
                 {
                     vplPath = arg;
                 }
@@ -52,7 +52,7 @@ namespace Examples
                     return 1;
                 }
 
-                return 0;
+                return ServerExample.RunOn(engine, product, args);
             }
             finally
             {
