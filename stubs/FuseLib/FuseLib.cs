@@ -107,12 +107,10 @@ namespace FuseLib
         object GetMediaDependentInformation();
     }
 
-    /// <summary>The connection identifiers of the phone on the cable (none, or the stand-in phone).</summary>
+    /// <summary>The connection identifiers of the phone on the cable now (none, or the stand-in phone), read at each call.</summary>
     internal sealed class PhoneConnectionServices : ConnectionServices, ConnectionIdentifiers
     {
         private const int InvalidArgument = unchecked((int)0x80070057);
-
-        private readonly StubPhone phone = StubPhone.Current;
 
         public ConnectionIdentifiers ConnectionIdentifiers
         {
@@ -121,7 +119,7 @@ namespace FuseLib
 
         public int Count
         {
-            get { return phone != null ? 1 : 0; }
+            get { return StubPhone.Current != null ? 1 : 0; }
         }
 
         /// <summary>Indexed from 1, as Fuse's collections are.</summary>
@@ -129,6 +127,7 @@ namespace FuseLib
         {
             get
             {
+                StubPhone phone = StubPhone.Current;
                 if (index != 1 || phone == null)
                 {
                     throw new ArgumentOutOfRangeException("index");
@@ -140,6 +139,7 @@ namespace FuseLib
 
         public object GetConnectionIdentifier(string connectionId)
         {
+            StubPhone phone = StubPhone.Current;
             if (phone == null || phone.ConnectionId != connectionId)
             {
                 throw new COMException("No connection '" + connectionId + "'", InvalidArgument);
