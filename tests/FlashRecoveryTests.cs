@@ -142,8 +142,15 @@ namespace Tests
                     done.Set();
                 };
 
+                int listening = Listeners();
                 recovery.FindConnection(connection);
-                plugIn?.Invoke();
+                if (plugIn != null)
+                {
+                    // The search reacts only to a phone that arrives once it listens for added connections.
+                    Assert.True(SpinWait.SpinUntil(() => Listeners() > listening, TimeSpan.FromSeconds(30)));
+                    plugIn();
+                }
+
                 Assert.True(found.Wait(TimeSpan.FromSeconds(30)));
                 recovery.Start(new DataPackageInfo(Type, vpl), new FlashingSettings(false, false, false));
 
@@ -152,6 +159,14 @@ namespace Tests
 
             Assert.NotEqual(completed, errored != null);
             return errored;
+        }
+
+        /// <summary>How many handlers listen for connections added to the engine's connection selection.</summary>
+        private int Listeners()
+        {
+            var added = (Delegate)typeof(ConnectionSelection).GetField("ConnectionAdded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .GetValue(engine.ConnectionSelection);
+            return added == null ? 0 : added.GetInvocationList().Length;
         }
 
         [Theory]
