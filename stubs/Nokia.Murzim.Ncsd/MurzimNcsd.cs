@@ -36,62 +36,14 @@ namespace Nokia.Murzim.Ncsd
     {
         public static IMurzimNcsd CreateInstance(IMurzimConnection connection)
         {
-            var link = connection as IPhoneLink;
-            if (link == null)
-            {
-                throw new ArgumentException("Not a Murzim connection", "connection");
-            }
-
-            return new NcsdComponent(link);
+            return new NcsdComponent(connection);
         }
 
-        private sealed class NcsdComponent : IMurzimNcsd
+        private sealed class NcsdComponent : IdentityComponent, IMurzimNcsd
         {
-            private IPhoneLink link;
-
-            internal NcsdComponent(IPhoneLink link)
+            internal NcsdComponent(IMurzimConnection connection)
+                : base(connection, "Murzim", "IMurzimNcsd", "No Murzim phone in NCSD mode on the connection.")
             {
-                this.link = link;
-            }
-
-            public void Initialize()
-            {
-                Phone();
-            }
-
-            public void Release()
-            {
-                link = null;
-            }
-
-            public string ReadProductCode()
-            {
-                return Phone().Required("productCode");
-            }
-
-            public string ReadModelName()
-            {
-                return Phone().Required("modelName");
-            }
-
-            public string ReadTypeDesignator()
-            {
-                return Phone().Required("typeDesignator");
-            }
-
-            public string ReadSwVersion()
-            {
-                return Phone().Required("softwareVersion");
-            }
-
-            public string ReadImei()
-            {
-                return Phone().Required("imei");
-            }
-
-            public int ReadBatteryLevel()
-            {
-                return int.Parse(Phone().Required("battery"), System.Globalization.CultureInfo.InvariantCulture);
             }
 
             public bool ReadRdCertificateAvailable()
@@ -111,22 +63,6 @@ namespace Nokia.Murzim.Ncsd
 
                 phone["murzimMode"] = "uefi";
                 phone.Reenumerate();
-            }
-
-            private StubPhone Phone()
-            {
-                if (link == null)
-                {
-                    throw new ObjectDisposedException("IMurzimNcsd");
-                }
-
-                StubPhone phone = link.Phone;
-                if (phone == null)
-                {
-                    throw new InvalidOperationException("No Murzim phone in NCSD mode on the connection.");
-                }
-
-                return phone;
             }
         }
     }

@@ -9,44 +9,17 @@ using Stubs;
 
 namespace Nokia.Murzim.Uefi
 {
-    /// <summary>What the UEFI applications of the stand-in reach: a Murzim phone in UEFI.</summary>
-    internal abstract class UefiComponent
+    /// <summary>What the UEFI applications of the stand-in (boot manager, phone information, flash) reach: a Murzim phone in UEFI.</summary>
+    internal abstract class UefiComponent : PhoneComponent
     {
-        private IPhoneLink link;
-
-        protected UefiComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection)
+        protected UefiComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection, string name)
+            : base(connection, "Murzim", name, "No Murzim phone in UEFI on the connection.")
         {
-            link = connection as IPhoneLink;
-            if (link == null)
-            {
-                throw new ArgumentException("Not a Murzim connection", "connection");
-            }
         }
 
-        public void Initialize()
+        protected override bool CanUse(StubPhone phone)
         {
-            Phone();
-        }
-
-        public void Release()
-        {
-            link = null;
-        }
-
-        protected StubPhone Phone()
-        {
-            if (link == null)
-            {
-                throw new ObjectDisposedException(GetType().Name);
-            }
-
-            StubPhone phone = link.Phone;
-            if (phone == null || phone.MurzimMode != "uefi")
-            {
-                throw new InvalidOperationException("No Murzim phone in UEFI on the connection.");
-            }
-
-            return phone;
+            return phone.MurzimMode == "uefi";
         }
     }
 }
@@ -79,7 +52,7 @@ namespace Nokia.Murzim.Uefi.BootManager
 
         private sealed class BootManagerComponent : UefiComponent, IMurzimBootManager
         {
-            internal BootManagerComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection) : base(connection)
+            internal BootManagerComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection) : base(connection, "IMurzimBootManager")
             {
             }
 
@@ -170,7 +143,7 @@ namespace Nokia.Murzim.Uefi.PhoneInfoApp
 
         private sealed class PhoneInfoAppComponent : UefiComponent, IMurzimPhoneInfoApp
         {
-            internal PhoneInfoAppComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection) : base(connection)
+            internal PhoneInfoAppComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection) : base(connection, "IMurzimPhoneInfoApp")
             {
             }
 

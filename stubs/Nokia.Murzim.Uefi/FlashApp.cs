@@ -6,7 +6,6 @@
 // Failures are ProgrammingExceptions carrying the error's HRESULT (a missing file 0x80070002).
 using System;
 using System.IO;
-using Nokia.CareSuite.Connectivity;
 using Nokia.Murzim.Uefi.FlashApp.CoreProgrammerAdaptation;
 using Stubs;
 
@@ -41,35 +40,16 @@ namespace Nokia.Murzim.Uefi.FlashApp
 
         public static IMurzimFlashApp CreateInstance(Nokia.Murzim.Connectivity.IMurzimConnection connection)
         {
-            var link = connection as IPhoneLink;
-            if (link == null)
-            {
-                throw new ArgumentException("Not a Murzim connection", "connection");
-            }
-
-            return new FlashAppComponent(link);
+            return new FlashAppComponent(connection);
         }
 
-        private sealed class FlashAppComponent : IMurzimFlashApp
+        private sealed class FlashAppComponent : UefiComponent, IMurzimFlashApp
         {
-            private IPhoneLink link;
-
-            internal FlashAppComponent(IPhoneLink link)
+            internal FlashAppComponent(Nokia.Murzim.Connectivity.IMurzimConnection connection) : base(connection, "IMurzimFlashApp")
             {
-                this.link = link;
             }
 
             public event EventHandler<Nokia.Murzim.ProgressionEventArgs> ProgressChanged;
-
-            public void Initialize()
-            {
-                Phone();
-            }
-
-            public void Release()
-            {
-                link = null;
-            }
 
             /// <summary>The phone restarts: normally, or into UEFI again while it is dead.</summary>
             public void Reboot()
@@ -162,22 +142,6 @@ namespace Nokia.Murzim.Uefi.FlashApp
             private void Report(int percent)
             {
                 ProgressChanged?.Invoke(this, new Nokia.Murzim.ProgressionEventArgs(percent));
-            }
-
-            private StubPhone Phone()
-            {
-                if (link == null)
-                {
-                    throw new ObjectDisposedException("IMurzimFlashApp");
-                }
-
-                StubPhone phone = link.Phone;
-                if (phone == null || phone.MurzimMode != "uefi")
-                {
-                    throw new InvalidOperationException("No Murzim phone in UEFI on the connection.");
-                }
-
-                return phone;
             }
         }
     }

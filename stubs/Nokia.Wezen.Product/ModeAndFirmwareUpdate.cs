@@ -29,32 +29,14 @@ namespace Nokia.Wezen.Product.OperatingMode
     {
         public static IWezenMode CreateInstance(Nokia.Wezen.Connectivity.IWezenConnection connection)
         {
-            var link = connection as IPhoneLink;
-            if (link == null)
-            {
-                throw new ArgumentException("Not a Wezen connection", "connection");
-            }
-
-            return new ModeComponent(link);
+            return new ModeComponent(connection);
         }
 
-        private sealed class ModeComponent : IWezenMode
+        private sealed class ModeComponent : PhoneComponent, IWezenMode
         {
-            private IPhoneLink link;
-
-            internal ModeComponent(IPhoneLink link)
+            internal ModeComponent(Nokia.Wezen.Connectivity.IWezenConnection connection)
+                : base(connection, "Wezen", "IWezenMode", "No Wezen phone on the connection.")
             {
-                this.link = link;
-            }
-
-            public void Initialize()
-            {
-                Phone();
-            }
-
-            public void Release()
-            {
-                link = null;
             }
 
             public WindowsPhone7ProductOperatingMode GetMode()
@@ -74,22 +56,6 @@ namespace Nokia.Wezen.Product.OperatingMode
                 }
 
                 Phone()["wezenMode"] = mode == WindowsPhone7ProductOperatingMode.Flash ? "flash" : "normal";
-            }
-
-            private StubPhone Phone()
-            {
-                if (link == null)
-                {
-                    throw new ObjectDisposedException("IWezenMode");
-                }
-
-                StubPhone phone = link.Phone;
-                if (phone == null)
-                {
-                    throw new InvalidOperationException("No Wezen phone on the connection.");
-                }
-
-                return phone;
             }
         }
     }
