@@ -4,14 +4,15 @@ using System.Linq;
 using System.Threading;
 using ElmeNia.Connectivity.Castor;
 using ElmeNia.Connectivity.Castor.CustomEventArgs;
+using ElmeNia.Connectivity.Castor.Exceptions;
 using Nokia.CareSuite.Connectivity;
 using Nokia.CareSuite.DataPackages;
 
 namespace Examples
 {
     /// <summary>
-    /// Examples.exe connectivity [seconds] [package.vpl]: starts the connectivity engine, waits for the phone
-    /// (default 3 s), selects its connection, prints the connected product's family, info and battery; given a
+    /// Examples.exe connectivity [seconds] [package.vpl] [recover=package.vpl]: starts the connectivity engine, waits for the phone
+    /// (default 3 s); given recover=, recovers the phone on the cable with that package first; selects its connection, prints the connected product's family, info and battery; given a
     /// package, flashes the phone with it (printing progress, answering a prompt with continue) and prints the
     /// software version it runs afterwards; then the server calls of ServerExample (name=value options); stops the engine.
     /// </summary>
@@ -21,12 +22,17 @@ namespace Examples
         {
             int seconds = 3;
             string vplPath = null;
+            string recoverPath = null;
             foreach (string arg in args.Skip(1))
             {
                 int number;
                 if (int.TryParse(arg, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
                 {
                     seconds = number;
+                }
+                else if (arg.StartsWith("recover=", StringComparison.Ordinal))
+                {
+                    recoverPath = arg.Substring("recover=".Length);
                 }
                 else if (!arg.Contains("="))
                 {
@@ -40,6 +46,11 @@ namespace Examples
             engine.Start();
             try
             {
+                if (recoverPath != null && !Recover(engine, recoverPath, seconds))
+                {
+                    return 1;
+                }
+
                 IProduct product = SelectPhone(engine, seconds);
                 if (product == null)
                 {
@@ -53,6 +64,11 @@ namespace Examples
                 }
 
                 return ServerExample.RunOn(engine, product, args);
+            }
+            catch (Exception ex) when (ex.GetType().Namespace == typeof(ConnException).Namespace)
+            {
+                Console.Error.WriteLine("error: {0}: {1}", ex.GetType().Name, ex.Message);
+                return 1;
             }
             finally
             {
@@ -141,6 +157,72 @@ namespace Examples
             // The phone may have restarted into a new connection: select it again.
             product = SelectPhone(engine, seconds);
             Console.WriteLine("Software version now: {0}", product != null ? product.Info().SwVersion : "(phone not back)");
+            return true;
+        }
+
+        /// <summary>
+        /// Recovers the phone on the cable as a host does: a phone that reaches a product (Papi, Wezen) through its
+        /// recovery interface, else (a dead Murzim phone) through the engine's; true when it ends in success.
+        /// </summary>
+        private static bool Recover(CastorEngine engine, string vplPath, int seconds)
+        {
+            IConnection connection = WaitForPhone(engine.ConnectionSelection, TimeSpan.FromSeconds(seconds));
+            if (connection == null)
+            {
+                Console.WriteLine("No phone connected.");
+                return false;
+            }
+
+            engine.ConnectionSelection.SelectConnection(connection);
+            IProduct product = engine.SelectedProduct.Product;
+            IRecover recovery = product != null ? product.RecoveryInterface() : engine.MurzimRecovery;
+            ConnRecoveryErroredEventArgs errored = null;
+            int shown = -10;
+            using (var found = new ManualResetEventSlim())
+            using (var done = new ManualResetEventSlim())
+            {
+                recovery.RecoveryConnectionFound += (sender, e) => found.Set();
+                recovery.RecoveryProgress += (sender, e) =>
+                {
+                    if (e.UserState is string status)
+                    {
+                        Console.WriteLine(status);
+                    }
+
+                    if (e.ProgressPercentage >= shown + 10 || (e.ProgressPercentage == 100 && shown != 100))
+                    {
+                        shown = e.ProgressPercentage;
+                        Console.WriteLine("Progress: {0}%", shown);
+                    }
+                };
+                recovery.RecoveryUserActionRequest += (sender, e) =>
+                {
+                    Console.WriteLine("Question: {0}", e.RecoveryInstruction);
+                    Console.WriteLine("Answer: continue");
+                    e.ContinueAction = true;
+                };
+                recovery.RecoveryCompleted += (sender, e) => done.Set();
+                recovery.RecoveryErrored += (sender, e) =>
+                {
+                    errored = e;
+                    done.Set();
+                };
+
+                Console.WriteLine("Looking for the phone to recover");
+                recovery.FindConnection(connection);
+                found.Wait();
+                Console.WriteLine("Recovering with {0}", vplPath);
+                recovery.Start(new DataPackageInfo(connection.ProductType, vplPath), new FlashingSettings(false, false, false));
+                done.Wait();
+            }
+
+            if (errored != null)
+            {
+                Console.WriteLine("Recovery failed: error code {0} ({1}): {2}", errored.ErrorCode, errored.UriData, errored.Exception != null ? errored.Exception.Message : string.Empty);
+                return false;
+            }
+
+            Console.WriteLine("Recovery completed.");
             return true;
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the phone on the USB cable: one small model read from the XML file whose path is in
 // the environment variable STUB_PHONE (unset: no phone is attached). The stand-ins of the device
 // libraries read and change this model, so results come from the description. Changes stay in
-// memory for the life of the process.
+// memory until the file appears, disappears or is rewritten: that is the phone plugged in, unplugged,
+// or unplugged and plugged in again (a new phone, read afresh).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -15,6 +16,8 @@ namespace Stubs
         private static readonly object Sync = new object();
         private static StubPhone current;
         private static bool loaded;
+        private static bool unplugged;
+        private static string loadedStamp;
 
         private readonly XElement root;
 
@@ -23,21 +26,37 @@ namespace Stubs
             this.root = root;
         }
 
-        /// <summary>The attached phone, or null when STUB_PHONE is unset or names no file.</summary>
+        /// <summary>The attached phone, or null when STUB_PHONE is unset or names no file; a new one when the file was rewritten.</summary>
         public static StubPhone Current
         {
             get
             {
                 lock (Sync)
                 {
-                    if (!loaded)
+                    if (unplugged)
                     {
-                        string path = Environment.GetEnvironmentVariable("STUB_PHONE");
-                        current = string.IsNullOrEmpty(path) || !System.IO.File.Exists(path)
-                            ? null
-                            : new StubPhone(XElement.Load(path));
+                        return null;
+                    }
+
+                    string path = Environment.GetEnvironmentVariable("STUB_PHONE");
+                    var file = string.IsNullOrEmpty(path) ? null : new System.IO.FileInfo(path);
+                    string stamp = file == null || !file.Exists ? null : path + "|" + file.LastWriteTimeUtc.Ticks + "|" + file.Length;
+                    if (!loaded || stamp != loadedStamp)
+                    {
+                        try
+                        {
+                            current = stamp == null ? null : new StubPhone(XElement.Load(path));
+                        }
+                        catch (System.Xml.XmlException) when (loaded)
+                        {
+                            // Caught while being written: read it at the next look.
+                            return current;
+                        }
+
+                        loadedStamp = stamp;
                         loaded = true;
                     }
+
                     return current;
                 }
             }
@@ -49,6 +68,7 @@ namespace Stubs
             lock (Sync)
             {
                 loaded = false;
+                unplugged = false;
                 current = null;
             }
         }
@@ -58,7 +78,7 @@ namespace Stubs
         {
             lock (Sync)
             {
-                loaded = true;
+                unplugged = true;
                 current = null;
             }
         }

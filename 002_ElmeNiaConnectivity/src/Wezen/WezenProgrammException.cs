@@ -17,7 +17,7 @@ namespace ElmeNia.Connectivity.Wezen
         protected WezenProgrammException(SerializationInfo info, StreamingContext context) : base(info, context){}
 
         /// <summary>
-        /// Exposes the protected HResult, which this class never sets itself.
+        /// Exposes the protected HResult; the constructor from an exception takes that exception's.
         /// </summary>
         public int GetHResult()
         {
