@@ -118,18 +118,11 @@ namespace Examples
         {
             IRefurbish flasher = product.RefurbishInterface();
             ConnFlashingCompletedEventArgs result = null;
-            int shown = -10;
+            Action<int> showProgress = ProgressPrinter();
             using (var done = new ManualResetEventSlim())
             {
                 flasher.FlashingDeviceStatusChanged += (sender, e) => Console.WriteLine(e.Message);
-                flasher.FlashingProgressChanged += (sender, e) =>
-                {
-                    if (e.ProgressPercentage >= shown + 10 || (e.ProgressPercentage == 100 && shown != 100))
-                    {
-                        shown = e.ProgressPercentage;
-                        Console.WriteLine("Progress: {0}%", shown);
-                    }
-                };
+                flasher.FlashingProgressChanged += (sender, e) => showProgress(e.ProgressPercentage);
                 flasher.FlashingUserActionRequest += (sender, e) =>
                 {
                     Console.WriteLine("Question: {0}", e.UserInteractionMessage);
@@ -177,24 +170,12 @@ namespace Examples
             IProduct product = engine.SelectedProduct.Product;
             IRecover recovery = product != null ? product.RecoveryInterface() : engine.MurzimRecovery;
             ConnRecoveryErroredEventArgs errored = null;
-            int shown = -10;
+            Action<int> showProgress = ProgressPrinter();
             using (var found = new ManualResetEventSlim())
             using (var done = new ManualResetEventSlim())
             {
                 recovery.RecoveryConnectionFound += (sender, e) => found.Set();
-                recovery.RecoveryProgress += (sender, e) =>
-                {
-                    if (e.UserState is string status)
-                    {
-                        Console.WriteLine(status);
-                    }
-
-                    if (e.ProgressPercentage >= shown + 10 || (e.ProgressPercentage == 100 && shown != 100))
-                    {
-                        shown = e.ProgressPercentage;
-                        Console.WriteLine("Progress: {0}%", shown);
-                    }
-                };
+                recovery.RecoveryProgress += (sender, e) => showProgress(e.ProgressPercentage);
                 recovery.RecoveryUserActionRequest += (sender, e) =>
                 {
                     Console.WriteLine("Question: {0}", e.RecoveryInstruction);
@@ -224,6 +205,20 @@ namespace Examples
 
             Console.WriteLine("Recovery completed.");
             return true;
+        }
+
+        /// <summary>Prints a progress percentage when it has grown by 10 since the last one printed, and 100 once.</summary>
+        private static Action<int> ProgressPrinter()
+        {
+            int shown = -10;
+            return percentage =>
+            {
+                if (percentage >= shown + 10 || (percentage == 100 && shown != 100))
+                {
+                    shown = percentage;
+                    Console.WriteLine("Progress: {0}%", shown);
+                }
+            };
         }
 
         /// <summary>The first connection the engine lists, waiting for one to be added.</summary>
