@@ -74,11 +74,11 @@ namespace Nokia.ProductApi.HardwareTest
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern ICompassRawData ReadMagnetometerRawData();
 		/// <summary>
-		/// The public member returns void, but the ICompass3 slot returns
-		/// EnumMagnetometerSelfTestStatus; callers who need the status must cast to ICompass3.
+		/// The public member is the ICompass3 slot and returns its EnumMagnetometerSelfTestStatus;
+		/// the ICompass2 slot, which returns nothing, is implemented explicitly.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		public virtual extern void RunMagnetometerSelfTest();
+		public virtual extern EnumMagnetometerSelfTestStatus RunMagnetometerSelfTest();
 		/// <summary>
 		/// ICompass3 repeats the ICompass2 members in the same order; the declared order sets the
 		/// vtable layout and must not change.
@@ -106,6 +106,6 @@ namespace Nokia.ProductApi.HardwareTest
 		[return: MarshalAs(UnmanagedType.Interface)]
 		extern ICompassRawData ICompass3.ReadMagnetometerRawData();
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		extern EnumMagnetometerSelfTestStatus ICompass3.RunMagnetometerSelfTest();
+		extern void ICompass2.RunMagnetometerSelfTest();
 	}
 }
