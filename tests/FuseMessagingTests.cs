@@ -64,6 +64,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ReceiveAndSendAndReceiveWaitForTheCallersTimeout()
+        {
+            // The phone answers no message of another server, so both calls wait their timeout out.
+            byte[] unanswered = { 0x00, 0x01, 0x02 };
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+
+            Assert.Throws<TimeoutException>(() => messaging.Receive(TimeSpan.FromMilliseconds(200)));
+            Assert.Throws<TimeoutException>(() => messaging.SendAndReceive(unanswered, TimeSpan.FromMilliseconds(200)));
+
+            Assert.InRange(watch.Elapsed, TimeSpan.FromMilliseconds(400), TimeSpan.FromSeconds(2));
+        }
+
+        [Fact]
         public void InitializeWithoutAPhoneThrows()
         {
             PhoneFile.Detach();

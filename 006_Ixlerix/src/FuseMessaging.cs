@@ -96,6 +96,7 @@ namespace Ixlerix
 
         public Byte[] Receive(TimeSpan timeout)
         {
+            stream.ReceiveTimeout = timeout;
             Message message = stream.Receive();
             return message.Contents;
         }
@@ -112,9 +113,10 @@ namespace Ixlerix
                 // Drops replies still queued from earlier traffic, so MsgIO returns the reply to
                 // this request.
                 stream.ClearReceiveBuffer();
-                // Both timeouts are fixed at three seconds for every exchange.
+                // The send timeout is fixed at three seconds; the reply is awaited for the
+                // caller's timeout.
                 stream.SendTimeout = TimeSpan.FromSeconds(3);
-                stream.ReceiveTimeout = TimeSpan.FromSeconds(3);
+                stream.ReceiveTimeout = timeout;
 
                 Tracer<FuseMessaging>.WriteInformation("Ixlerix: Message to send: " + Binary.ToString(request));
                 Message message = stream.MsgIO(new RawMessage(request, false));
