@@ -27,6 +27,9 @@ namespace ElmeNia.Connectivity.Murzim
             catch (Exception exception)
             {
                 Tracer<MurzimDeviceInfoReader>.WriteError(exception);
+                // An instance that was made but failed to initialize is released here, as no
+                // caller gets an object to release it through.
+                Release();
                 throw;
             }
         }
