@@ -7,6 +7,7 @@ using ElmeNia.Connectivity.Castor;
 using ElmeNia.Connectivity.Castor.AduDisabler;
 using ElmeNia.Connectivity.Castor.CustomEventArgs;
 using ElmeNia.Connectivity.Castor.Exceptions;
+using ElmeNia.Connectivity.Castor.FiReReport.DataProvider;
 using Nokia.CareSuite.Connectivity;
 using Nokia.CareSuite.DataPackages;
 using Stubs;
@@ -91,9 +92,9 @@ namespace Tests
             return connection;
         }
 
-        private ConnFlashingCompletedEventArgs Flash(string vpl, bool answer, List<int> progress, List<bool> aduPaused, List<string> prompts)
+        private ConnFlashingCompletedEventArgs Flash(string vpl, bool answer, List<int> progress, List<bool> aduPaused, List<string> prompts, IRefurbish flasher = null)
         {
-            IRefurbish flasher = engine.SelectedProduct.Product.RefurbishInterface();
+            flasher = flasher ?? engine.SelectedProduct.Product.RefurbishInterface();
             ConnFlashingCompletedEventArgs result = null;
             using (var done = new ManualResetEventSlim())
             {
@@ -209,6 +210,42 @@ namespace Tests
         }
 
         [Fact]
+        public void AduPause_TheLastOfTwoConcurrentEnables_ResumesTheService()
+        {
+            for (int round = 0; round < 2000; round++)
+            {
+                AduDisabler.Disable();
+                AduDisabler.Disable();
+                using (var barrier = new Barrier(2))
+                {
+                    var other = new Thread(() => { barrier.SignalAndWait(); AduDisabler.Enable(); });
+                    other.Start();
+                    barrier.SignalAndWait();
+                    AduDisabler.Enable();
+                    other.Join();
+                }
+
+                Assert.False(ServiceController.IsPaused(Adu), "round " + round);
+            }
+        }
+
+        [Fact]
+        public void Flash_Papi_AgainAfterAFailedRun_ReportsTheNewRunsOutcome()
+        {
+            Start(Phone("Papi"));
+            string vpl = Package("Papi");
+            IRefurbish flasher = engine.SelectedProduct.Product.RefurbishInterface();
+            File.Move(Path.Combine(folder, "mcu.bin"), Path.Combine(folder, "mcu.away"));
+            Assert.Equal(FiReUriData.UriData.ProgrammingPhoneFailed, Flash(vpl, true, new List<int>(), new List<bool>(), new List<string>(), flasher).UriData);
+            File.Move(Path.Combine(folder, "mcu.away"), Path.Combine(folder, "mcu.bin"));
+
+            ConnFlashingCompletedEventArgs completed = Flash(vpl, true, new List<int>(), new List<bool>(), new List<string>(), flasher);
+
+            Assert.True(completed.Success, completed.ErrorCode + " " + completed.Exception);
+            Assert.Equal(FiReUriData.UriData.FirmwareUpdateSuccessful, completed.UriData);
+        }
+
+        [Fact]
         public void Flash_Murzim_CardImageFitsTheCard_IsFlashedInTheSecondHalf()
         {
             Start(Phone("Murzim", "<memoryCardSize>1048576</memoryCardSize>"));
@@ -252,6 +289,14 @@ namespace Tests
 
             Assert.False(StubPhone.Current.Dead);
             Assert.Equal("2.0", StubPhone.Current["softwareVersion"]);
+        }
+
+        [Fact]
+        public void Recover_Murzim_CancelWithNoSearchRunning_DoesNothing()
+        {
+            Start(Phone("Murzim"));
+
+            engine.MurzimRecovery.CancelConnecting();
         }
 
         [Fact]

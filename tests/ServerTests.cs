@@ -301,6 +301,9 @@ namespace Tests
             WaitFor(() => Count(Path.Combine(engine.FiReReportSender.FireReportPath, "Sent")) == 1);
             string stored = File.ReadAllText(Directory.GetFiles(reports).Single());
             Assert.Contains("<ProductCode>059A</ProductCode>", stored);
+            SendReport("059&B");
+            WaitFor(() => Count(Path.Combine(engine.FiReReportSender.FireReportPath, "Sent")) == 2);
+            Assert.Contains(Directory.GetFiles(Path.Combine(engine.FiReReportSender.FireReportPath, "Sent")), f => File.ReadAllText(f).Contains("<ProductCode>059&amp;B</ProductCode>"));
             Assert.Contains("<FirmwareGrading>Upgrade</FirmwareGrading>", stored);
             Assert.DoesNotContain("session=\"" + Guid.Empty + "\"", stored);
         }
@@ -308,7 +311,7 @@ namespace Tests
         [Fact]
         public void Report_NotSent_IsKeptAndResentByTheNextSession_ThenDeleteAllRemovesThem()
         {
-            Start();
+            Start().FiReReportSender.DeleteAllReports();
             engine.FireConfigurator.SetServerConfiguration(new ServerConfiguration { Name = "Gone", RepositoryUrl = Path.Combine(work, "gone") }, Credential.Empty);
             string notSent = Path.Combine(engine.FiReReportSender.FireReportPath, "Not sent");
             SendReport("059A");
@@ -326,7 +329,7 @@ namespace Tests
         }
 
         /// <summary>A product-support file as the server signs it, its zip holding the cfg and png; the public key goes where the setting names.</summary>
-        private string SupportFile(RSA serverKey, RSA signingKey)
+        private string SupportFile(RSA serverKey, RSA signingKey, string moreFiles = "")
         {
             string folder = Path.Combine(work, "support");
             Directory.CreateDirectory(folder);
@@ -346,7 +349,7 @@ namespace Tests
             }
 
             string digest = BitConverter.ToString(SHA256.Create().ComputeHash(File.ReadAllBytes(zip))).Replace("-", string.Empty);
-            string text = "<ProductSupport><TypeDesignator>RM-7</TypeDesignator><Version>1</Version><File><Name>RM-7.zip</Name></File><File><Name>RM-7.cfg</Name></File>" +
+            string text = "<ProductSupport><TypeDesignator>RM-7</TypeDesignator><Version>1</Version><File><Name>RM-7.zip</Name></File>" + moreFiles + "<File><Name>RM-7.cfg</Name></File>" +
                 "<File><Name>RM-7.png</Name></File><Digest>" + digest + "</Digest><SignatureValue></SignatureValue></ProductSupport>";
             byte[] signature = signingKey.SignData(Encoding.UTF8.GetBytes(text), HashAlgorithmName.SHA1, RSASignaturePadding.Pkcs1);
             string tpl = Path.Combine(folder, "RM-7.tpl");
@@ -368,6 +371,20 @@ namespace Tests
                 Assert.True(info.IsValid);
                 Assert.Equal(new object[] { "RM-7", "Phone 700", DevicePlatform.WinPhone8, RecoveryCase.SupportBootRomFlash, 5, 4 },
                     new object[] { info.ProductType, info.MarketName, info.Platform, info.RecoveryCase, info.ImageInfo.Image.Width, info.ImageInfo.Image.Height });
+            }
+        }
+
+        [Fact]
+        public void ProductSupport_ASecondZipListed_TheVerifiedFirstOneIsRead()
+        {
+            using (var key = new RSACryptoServiceProvider(1024))
+            {
+                string tpl = SupportFile(key, key, "<File><Name>RM-7-other.zip</Name></File>");
+
+                TplProductSupportInfo info = Start().TplProductSupportInfoProvider.ReadProductSupportInfoFromFile(tpl);
+
+                Assert.True(info.IsValid);
+                Assert.Equal("Phone 700", info.MarketName);
             }
         }
 

@@ -234,6 +234,9 @@ namespace ElmeNia.Connectivity.Castor
         public void Stop()
         {
             Tracer<CastorEngine>.WriteInformation("Stopping CastorEngine");
+            // Start subscribes these again.
+            AppDomain.CurrentDomain.UnhandledException -= HandleCurrentDomainUnhandledException;
+            AppDomain.CurrentDomain.AssemblyLoad -= this.HandleCurrentDomainAssemblyLoad;
             // Each part is disposed only if it was created, so Stop can run after a startup that
             // failed partway. ConnectionManager is disposed before Fuse, which the connectivities
             // were built on.

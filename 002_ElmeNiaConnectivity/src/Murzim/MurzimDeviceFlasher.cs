@@ -61,6 +61,7 @@ namespace ElmeNia.Connectivity.Murzim
             worker.ProgressChanged += ProgressChanged;
             worker.RunWorkerCompleted += RefubishFinished;
             vplPath = dataPackage.VplPath;
+            errorCode = null;
             worker.RunWorkerAsync();
         }
 
@@ -132,6 +133,7 @@ namespace ElmeNia.Connectivity.Murzim
                 // generic programming error.
                 if (programmingException.ErrorCode == unchecked((int)ErrorFFUSignatureCheck))
                 {
+                    UriData = FiReUriData.UriData.DeviceDoesntSupportSecureFlashing;
                     throw new ConnDeviceNotSupportedException("FFU signature check failed");
                 }
                 else
@@ -211,7 +213,7 @@ namespace ElmeNia.Connectivity.Murzim
             {
                 // Pushes the bar to its end before failing, so the UI does not stay part-way
                 // through the card step.
-                ProgressChanged(this, new ProgressChangedEventArgs(100, null));
+                worker.ReportProgress(100);
                 Tracer<MurzimDeviceFlasher>.WriteError(exception);
                 throw new ConnMemoryCardContentFlashingException();
             }
@@ -244,6 +246,8 @@ namespace ElmeNia.Connectivity.Murzim
                     if (murzimFlashApp != null)
                     {
                         murzimFlashApp.Release();
+                        // Cleared so the caller's finally does not reboot and release it again.
+                        murzimFlashApp = null;
                     }
                     PerformUserActionRequest(memoryStatusUserActionRequestEventArgs);
 
@@ -329,9 +333,8 @@ namespace ElmeNia.Connectivity.Murzim
                     
                     var errorCodeInHex = Marshal.GetHRForException(runWorkerCompletedEventArgs.Error);
                     // Records the exception's HRESULT as hex, e.g. the signature-check failure
-                    // 0xFA001106 arrives here as a negative int and formats as "0xFA001106". The
-                    // string stays in the field, so a later successful run reports the previous
-                    // error code.
+                    // 0xFA001106 arrives here as a negative int and formats as "0xFA001106". Each
+                    // run clears it at its start.
                     errorCode = string.Format("0x{0:X}", errorCodeInHex);
                 }
 

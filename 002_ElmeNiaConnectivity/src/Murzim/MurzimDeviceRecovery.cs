@@ -50,6 +50,7 @@ namespace ElmeNia.Connectivity.Murzim
         private string vplPath;
         private string firmwareFilePath;
         private ManualResetEvent resetEvent;
+        private readonly object resetEventLock = new object();
         private bool cancelConnecting;
         private WindowsPhone8UefiApp uefiApp;
         private bool uefiAppMode;
@@ -152,9 +153,15 @@ namespace ElmeNia.Connectivity.Murzim
         {
             cancelConnecting = true;
 
-            // resetEvent exists only while a connect operation runs and is null otherwise, so this
-            // call relies on a connect being in progress.
-            resetEvent.Set();
+            // resetEvent exists only while a connect operation runs and is null otherwise; the
+            // lock keeps the operation from disposing it meanwhile.
+            lock (resetEventLock)
+            {
+                if (resetEvent != null)
+                {
+                    resetEvent.Set();
+                }
+            }
         }
 
         /// <summary>
@@ -212,9 +219,10 @@ namespace ElmeNia.Connectivity.Murzim
 
                 ThrowIfCanceled();
 
-                // The event is still set from the first stage; without this reset the flash app
-                // wait would return at once.
+                // The event and the mode flag are still set from the first stage; without this
+                // reset the flash app wait would return at once, or end at its first prompt.
                 resetEvent.Reset();
+                uefiAppMode = false;
                 // Switched before the phone info app is told to continue booting in
                 // GetRecoveryInfo, so that the reconnect which follows is routed to
                 // SwitchToFlashApp.
@@ -247,8 +255,11 @@ namespace ElmeNia.Connectivity.Murzim
             {
                 connectionSelection.ConnectionAdded -= ConnectionSelectionConnectionAdded;
                 connectionSelection.ConnectionUpdated -= ConnectionSelectionConnectionUpdated;
-                resetEvent.Dispose();
-                resetEvent = null;
+                lock (resetEventLock)
+                {
+                    resetEvent.Dispose();
+                    resetEvent = null;
+                }
             }
         }
 
@@ -369,8 +380,11 @@ namespace ElmeNia.Connectivity.Murzim
             {
                 connectionSelection.ConnectionAdded -= ConnectionSelectionConnectionAdded;
                 connectionSelection.ConnectionUpdated -= ConnectionSelectionConnectionUpdated;
-                resetEvent.Dispose();
-                resetEvent = null;
+                lock (resetEventLock)
+                {
+                    resetEvent.Dispose();
+                    resetEvent = null;
+                }
             }
         }
 
@@ -1063,8 +1077,11 @@ namespace ElmeNia.Connectivity.Murzim
             finally
             {
                 connectionSelection.ConnectionAdded -= ConnectionSelectionConnectionAdded;
-                resetEvent.Dispose();
-                resetEvent = null;
+                lock (resetEventLock)
+                {
+                    resetEvent.Dispose();
+                    resetEvent = null;
+                }
             }
         }
 

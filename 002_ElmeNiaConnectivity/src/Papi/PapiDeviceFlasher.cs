@@ -88,6 +88,9 @@ namespace ElmeNia.Connectivity.Papi
                 // This must be set before RunWorkerAsync, because DoRefurbish reads it on the
                 // worker thread.
                 dataPackageInfo = dataPackage;
+                // Each run starts from success, so a failure category of an earlier run is not
+                // reported for this one.
+                UriData = FiReUriData.UriData.FirmwareUpdateSuccessful;
                 this.worker.RunWorkerAsync();
             }
         }

@@ -141,7 +141,7 @@ namespace ElmeNia.Connectivity.Papi
                     return rdcertificationStatus;
                 }
                 return -2;
-            } catch (System.Runtime.InteropServices.COMException e) {
+            } catch (Exception e) when (e is System.Runtime.InteropServices.COMException || e is ConnException) {
                 Tracer<PapiDeviceInfoReader>.WriteError(e, "Checking RD certification failed");
                 return -1;
             }

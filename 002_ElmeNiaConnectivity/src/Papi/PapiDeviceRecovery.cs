@@ -267,6 +267,14 @@ namespace ElmeNia.Connectivity.Papi
                                 }
                             }
                         }
+
+                        // A device that is no recovery candidate gives its connection back before
+                        // the next port.
+                        if (connectionInternalitity.InternalConnection != connection)
+                        {
+                            ReleaseComObject(connection);
+                            connection = null;
+                        }
                     }
                 }
                 catch (Exception exc)

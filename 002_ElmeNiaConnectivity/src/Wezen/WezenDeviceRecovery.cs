@@ -226,10 +226,12 @@ namespace ElmeNia.Connectivity.Wezen
                     {
                         wezenFirmwareUpdate.ProgressChanged -= WezenFlashComponentOnProgressChanged;
                         wezenFirmwareUpdate.Release();
+                        wezenFirmwareUpdate = null;
                     }
                     if (variantConfiguration != null)
                     {
                         variantConfiguration.Release();
+                        variantConfiguration = null;
                     }
                     // The mode object is released each pass; ConnectDevice creates a new one.
                     if (this.wezenMode != null)

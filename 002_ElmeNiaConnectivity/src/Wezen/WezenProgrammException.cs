@@ -14,7 +14,10 @@ namespace ElmeNia.Connectivity.Wezen
 
         public WezenProgrammException(string message, Exception innerException) : base(message, innerException){}
 
-        protected WezenProgrammException(SerializationInfo info, StreamingContext context) : base(info, context){}
+        protected WezenProgrammException(SerializationInfo info, StreamingContext context) : base(info, context)
+        {
+            this.BaseException = (Exception)info.GetValue("BaseException", typeof(Exception));
+        }
 
         /// <summary>
         /// Exposes the protected HResult; the constructor from an exception takes that exception's.
@@ -45,7 +48,7 @@ namespace ElmeNia.Connectivity.Wezen
             get;
             private set;
         }
-        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             // A null info returns before the base call, so nothing is written.
             if (info == null)

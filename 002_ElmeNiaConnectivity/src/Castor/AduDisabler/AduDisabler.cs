@@ -1,5 +1,6 @@
 namespace ElmeNia.Connectivity.Castor.AduDisabler
 {
+    using System.Runtime.CompilerServices;
     using System.Threading;
     using Nokia.CareSuite.Diagnostics;
 
@@ -35,10 +36,11 @@ namespace ElmeNia.Connectivity.Castor.AduDisabler
         /// This counter must match with the call to Enable method. The service is disabled
         /// when first process disables it.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static bool Disable()
         {
-            // The check and the increment are two separate steps. Interlocked makes each step
-            // atomic, but not the pair, so concurrent callers could both reach the service call.
+            // Disable and Enable run one at a time, so the check and the step that follows it
+            // cannot interleave with another caller's.
             if (counter > 0)
             {
                 // Just increment counter for current process
@@ -76,6 +78,7 @@ namespace ElmeNia.Connectivity.Castor.AduDisabler
         /// with the call to Disable method. The service is enabled only after 
         /// all processes have re-enabled it.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void Enable()
         {
             // Enable must always follow a successful Disable. An unmatched Enable throws rather

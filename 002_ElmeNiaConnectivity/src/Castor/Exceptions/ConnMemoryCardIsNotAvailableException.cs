@@ -47,7 +47,8 @@ namespace ElmeNia.Connectivity.Castor.Exceptions
                 StreamingContext context)
             : base(info, context)
         {
-
+            this.Description = info.GetString("Description");
+            this.RequiredCapacity = info.GetDouble("RequiredCapacity");
         }
 
         public string Description { get; private set; }
@@ -59,7 +60,7 @@ namespace ElmeNia.Connectivity.Castor.Exceptions
         /// the standard exception fields. With a null info nothing is written and the base is not
         /// called.
         /// </summary>
-        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             if (info == null)
             {

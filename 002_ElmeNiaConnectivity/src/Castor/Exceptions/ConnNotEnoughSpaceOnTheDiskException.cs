@@ -31,7 +31,9 @@ namespace ElmeNia.Connectivity.Castor.Exceptions
         protected ConnNotEnoughSpaceOnTheDiskException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-
+            this.AllBytesRequired = info.GetInt64("AllBytesRequired");
+            this.BytesMissing = info.GetInt64("BytesMissing");
+            this.DiskDrive = info.GetString("DiskDrive");
         }
 
         /// <summary>
@@ -60,7 +62,7 @@ namespace ElmeNia.Connectivity.Castor.Exceptions
         /// Adds the three values under these key names before the base fields. A null info writes
         /// nothing.
         /// </summary>
-        public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             if (info == null)
             {

@@ -59,6 +59,11 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         private bool cancelled;
 
         /// <summary>
+        /// Stands for the current call; a completion of an earlier call carries another one.
+        /// </summary>
+        private object call;
+
+        /// <summary>
         /// Private data members to catch any exceptions thrown by BeginGetListOfAllLatestVariantsWithVariantVersions.
         /// </summary>
         private Exception error;
@@ -194,6 +199,8 @@ namespace ElmeNia.Connectivity.Castor.Firmware
                 // this one.
                 this.error = null;
 
+                this.call = new object();
+
                 // Queue the processing of the call to the thread pool.
                 systemHelper.QueueUserWorkItem(GetListOfAllLatestVariantsWithVariantVersionsCallback);
 
@@ -222,7 +229,17 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         {
             // The filters are read from fields because the queued callback receives nothing but
             // state. Only active software versions are requested.
-            firmwareRepository.BeginGetListOfAllLatestVariantsWithVariantVersions(productType, productCode, certificateInfo, SoftwareVersionIncludeOption.OnlyActive, FileIncludeOption.BinaryExcludeNone, OnGetListOfAllLatestVariantsWithVariantVersions, state);
+            try
+            {
+                firmwareRepository.BeginGetListOfAllLatestVariantsWithVariantVersions(productType, productCode, certificateInfo, SoftwareVersionIncludeOption.OnlyActive, FileIncludeOption.BinaryExcludeNone, OnGetListOfAllLatestVariantsWithVariantVersions, this.call);
+            }
+            catch (Exception e)
+            {
+                // A request that fails to start is reported as one that fails later, and the
+                // waiting call is released.
+                this.error = e;
+                this.manualResetEvent.Set();
+            }
         }
 
         /// <summary>
@@ -233,6 +250,13 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// </param>
         private void OnGetListOfAllLatestVariantsWithVariantVersions(IAsyncResult ar)
         {
+            // The completion of a call that a newer call has replaced is dropped, so it cannot
+            // hand its result to the newer call.
+            if (ar.AsyncState != this.call)
+            {
+                return;
+            }
+
             // Cancellation has already set the event, so the completion is dropped without calling
             // End or setting the event again.
             if (this.cancelled)

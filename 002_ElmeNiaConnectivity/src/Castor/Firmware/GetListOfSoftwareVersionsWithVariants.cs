@@ -53,6 +53,11 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         private bool cancelled;
 
         /// <summary>
+        /// Stands for the current call; a completion of an earlier call carries another one.
+        /// </summary>
+        private object call;
+
+        /// <summary>
         /// Dummy helper object for locking.
         /// </summary>
         private readonly object syncObj2 = new object();
@@ -177,6 +182,11 @@ namespace ElmeNia.Connectivity.Castor.Firmware
                 // Reset our result.
                 this.result = new ReadOnlyCollection<VariantVersionInfo>(new List<VariantVersionInfo>());
 
+                // Cleared so an earlier failure is not traced or reported for this call.
+                this.Error = null;
+
+                this.call = new object();
+
                 // Queue the processing of the call to the thread pool.
                 systemHelper.QueueUserWorkItem(GetListOfSoftwareVersionsWithVariantsCallback);
 
@@ -206,7 +216,17 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         {
             // The repository takes product code before product type, the reverse of the public
             // method's parameter order.
-            this.firmwareRepository.BeginGetListOfSoftwareVersionsWithVariants(productCode, productType, OnGetListOfSoftwareVersionsWithVariants, state);
+            try
+            {
+                this.firmwareRepository.BeginGetListOfSoftwareVersionsWithVariants(productCode, productType, OnGetListOfSoftwareVersionsWithVariants, this.call);
+            }
+            catch (Exception e)
+            {
+                // A request that fails to start is reported as one that fails later, and the
+                // waiting call is released.
+                this.Error = e;
+                this.manualResetEvent.Set();
+            }
         }
 
         /// <summary>
@@ -217,6 +237,13 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// </param>
         private void OnGetListOfSoftwareVersionsWithVariants(IAsyncResult ar)
         {
+            // The completion of a call that a newer call has replaced is dropped, so it cannot
+            // hand its result to the newer call.
+            if (ar.AsyncState != this.call)
+            {
+                return;
+            }
+
             // The event is already set by CancelAsync, so the completion is dropped and End is not
             // called.
             if (this.cancelled)

@@ -51,6 +51,11 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         private bool cancelled;
 
         /// <summary>
+        /// Stands for the current call; a completion of an earlier call carries another one.
+        /// </summary>
+        private object call;
+
+        /// <summary>
         /// Private data members to catch any exceptions thrown by BeginDownloadTypePackage.
         /// </summary>
         private Exception error;
@@ -178,6 +183,8 @@ namespace ElmeNia.Connectivity.Castor.Firmware
                 this.result = string.Empty;
                 this.error = null;
 
+                this.call = new object();
+
                 // Queue the processing of the call to the thread pool.
                 systemHelper.QueueUserWorkItem(GetProductConfigurationCallback);
 
@@ -207,7 +214,17 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         {
             // The type and directory are read from fields because the queued callback receives
             // nothing but state.
-            this.firmwareRepository.BeginDownloadTypePackage(this.productType, this.downloadDirectory, OnGetProductConfiguration, state);
+            try
+            {
+                this.firmwareRepository.BeginDownloadTypePackage(this.productType, this.downloadDirectory, OnGetProductConfiguration, this.call);
+            }
+            catch (Exception e)
+            {
+                // A request that fails to start is reported as one that fails later, and the
+                // waiting call is released.
+                this.error = e;
+                this.manualResetEvent.Set();
+            }
         }
 
         /// <summary>
@@ -219,6 +236,13 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// </param>
         private void OnGetProductConfiguration(IAsyncResult ar)
         {
+            // The completion of a call that a newer call has replaced is dropped, so it cannot
+            // hand its result to the newer call.
+            if (ar.AsyncState != this.call)
+            {
+                return;
+            }
+
             // Unlike the other wrappers, result is left as it is here, so a cancelled call yields
             // the empty string rather than null.
             if (this.cancelled)

@@ -59,6 +59,11 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         private bool cancelled;
 
         /// <summary>
+        /// Stands for the current call; a completion of an earlier call carries another one.
+        /// </summary>
+        private object call;
+
+        /// <summary>
         /// Dummy helper object for locking.
         /// </summary>
         private readonly object syncObj2 = new object();
@@ -197,6 +202,8 @@ namespace ElmeNia.Connectivity.Castor.Firmware
                 // Cleared before queuing so an earlier failure is not rethrown for this call.
                 this.Error = null;
 
+                this.call = new object();
+
                 // Queue the processing of the call to the thread pool.
                 systemHelper.QueueUserWorkItem(GetVariantPackageInfoCallback);
 
@@ -225,7 +232,17 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         {
             // The repository takes product code before product type, the reverse of the public
             // method, and the fifth argument is always an empty string.
-            this.firmwareRepository.BeginGetVariantPackageInfo(productCode, productType, softwareVersion, variantVersion, string.Empty, OnGetVariantPackageInfo, state);
+            try
+            {
+                this.firmwareRepository.BeginGetVariantPackageInfo(productCode, productType, softwareVersion, variantVersion, string.Empty, OnGetVariantPackageInfo, this.call);
+            }
+            catch (Exception e)
+            {
+                // A request that fails to start is reported as one that fails later, and the
+                // waiting call is released.
+                this.Error = e;
+                this.manualResetEvent.Set();
+            }
         }
 
         /// <summary>
@@ -236,6 +253,13 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// </param>
         private void OnGetVariantPackageInfo(IAsyncResult ar)
         {
+            // The completion of a call that a newer call has replaced is dropped, so it cannot
+            // hand its result to the newer call.
+            if (ar.AsyncState != this.call)
+            {
+                return;
+            }
+
             // The event is already set by CancelAsync, so the completion is dropped without
             // calling End.
             if (this.cancelled)

@@ -24,9 +24,9 @@ namespace ElmeNia.Connectivity.Castor.Proxy
 
         public bool Equals(ProxySettings other)
         {
-            // Throws NullReferenceException when other is null. GetHashCode is not overridden, so
-            // hashed collections do not use this equality.
-            return (ProxyMode == other.ProxyMode && Address == other.Address && Port == other.Port && UserName == other.UserName && Password == other.Password);
+            // Null equals no settings. GetHashCode is not overridden, so hashed collections do not
+            // use this equality.
+            return other != null && (ProxyMode == other.ProxyMode && Address == other.Address && Port == other.Port && UserName == other.UserName && Password == other.Password);
         }
 
         public override string ToString()

@@ -359,15 +359,15 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
             string cfgName=null;
             string pngName=null;
 
-            // If several entries share an extension, the last one wins. An absent extension leaves
-            // its name null.
+            // The first zip entry wins, as it is the one the digest check covered; for the cfg and
+            // png the last entry wins. An absent extension leaves its name null.
             foreach (XmlNode node in fileList)
             {
                 string fileType = node.ChildNodes[0].InnerText;
 
                 if (fileType.EndsWith("zip", StringComparison.OrdinalIgnoreCase))
                 {
-                    zipName = fileType;
+                    zipName = zipName ?? fileType;
                 }
                 else if (fileType.EndsWith("cfg", StringComparison.OrdinalIgnoreCase))
                 {
@@ -437,9 +437,13 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
                 DevicePlatform platform = ReadProductPlatform(xmlDoc);
                 UserDataPreservationState udp = ReadProductUdp(xmlDoc);
                 RecoveryCase recoveryCase = ReadProductRecoveryCase(xmlDoc); 
-                // The bitmap is built from a memory stream that is closed in finally. GDI+ may
-                // need the stream kept open for later image access.
-                var pnginformation = new Bitmap(streamFiles[1]);
+                // The bitmap is copied from one built on the memory stream, so it does not need
+                // that stream, which is closed in finally.
+                Bitmap pnginformation;
+                using (var png = new Bitmap(streamFiles[1]))
+                {
+                    pnginformation = new Bitmap(png);
+                }
                 return new TplProductSupportInfo(true,
                                                 productType,
                                                 marketName,

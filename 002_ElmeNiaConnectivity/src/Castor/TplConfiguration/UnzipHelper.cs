@@ -8,8 +8,8 @@ using System.Diagnostics.CodeAnalysis;
 namespace ElmeNia.Connectivity.Castor.TplConfiguration
 {
     /// <summary>
-    /// Extracts a whole archive to a fixed temp folder and returns the requested entries as memory
-    /// streams. Concurrent calls share that folder.
+    /// Extracts a whole archive to a temp folder of its own and returns the requested entries as
+    /// memory streams, so concurrent calls, or a call after one that failed, never share files.
     /// </summary>
     public class UnzipHelper
     {
@@ -25,7 +25,7 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
             if (zipFilePath == null) throw new ArgumentNullException("zipFilePath");
             if (zippedFilePaths == null) throw new ArgumentNullException("zippedFilePaths");
 
-            string outputDir = Path.Combine(Path.GetTempPath(), "zipoutput");
+            string outputDir = Path.Combine(Path.GetTempPath(), "zipoutput", Guid.NewGuid().ToString("N"));
             var outputStreams = new Stream[zippedFilePaths.Length];
 
             try
@@ -75,8 +75,9 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
         {
             try
             {
-                // This path differs from the temp folder that ExtractFileToStream uses.
-                string directory = ElmeNia.Settings.Info.FirmwareInfo.FirmwarePath + "\\Types\\zipoutput";
+                // The temp folder under which ExtractFileToStream extracts, with what a failed call
+                // left there.
+                string directory = Path.Combine(Path.GetTempPath(), "zipoutput");
                 if (Directory.Exists(directory))
                 {
                     Directory.Delete(directory, true);

@@ -95,6 +95,10 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
         {
             string path = this.FireReportPath;
             var directory = new DirectoryInfo(path);
+            if (!directory.Exists)
+            {
+                return;
+            }
 
             // Clean sub folders first
             foreach (var subDir in directory.GetDirectories())
@@ -141,6 +145,7 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
         /// </summary>
         public void Dispose()
         {
+            this.fireReporting.SendCompleted -= this.FireReportSendCompleted;
             this.workerHelper.Dispose();
         }
 
@@ -185,6 +190,11 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
 
                 var userState = new OldReportUserState(lastSessionId, reportPath);
                 this.fireReporting.SendAsync(reportContainer.FiReReport, userState);
+            }
+
+            if (lastSessionId != Guid.Empty)
+            {
+                this.fireReporting.EndReportingSession();
             }
         }
 

@@ -2,6 +2,7 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
 {
     using System;
     using System.IO;
+    using System.Security;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Text;
     using System.Xml;
@@ -20,10 +21,11 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
         /// <param name="report">The report.</param>
         public void SerializeReport(string reportPath, FiReReportAndSessionContainer report)
         {
-            var st = new FileStream(reportPath, FileMode.Create);
-            var formatter = new BinaryFormatter();
-            formatter.Serialize(st, report);
-            st.Close();
+            using (var st = new FileStream(reportPath, FileMode.Create))
+            {
+                var formatter = new BinaryFormatter();
+                formatter.Serialize(st, report);
+            }
         }
 
         /// <summary>
@@ -41,42 +43,42 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
             xml.Append("<ReportData>");
             xml.Append(string.Format("<UserSiteLanguageID>{0}</UserSiteLanguageID>", report.UserSiteLanguage));
             xml.Append(string.Format("<TimeStamp>{0}</TimeStamp>", report.TimeStamp));
-            xml.Append(string.Format("<IP>{0}</IP>", report.IPAddress));
-            xml.Append(string.Format("<ApplicationName>{0}</ApplicationName>", report.ApplicationName));
-            xml.Append(string.Format("<ApplicationVersion>{0}</ApplicationVersion>", report.ApplicationVersion));
-            xml.Append(string.Format("<ApplicationVendorName>{0}</ApplicationVendorName>", report.ApplicationVendor));
-            xml.Append(string.Format("<NolLogin>{0}</NolLogin>", report.NolLogin));
-            xml.Append(string.Format("<ProductType>{0}</ProductType>", report.ProductType));
-            xml.Append(string.Format("<ProductCode>{0}</ProductCode>", report.ProductCode));
-            xml.Append(string.Format("<BasicProductCode>{0}</BasicProductCode>", report.BasicProductCode));
-            xml.Append(string.Format("<HwId>{0}</HwId>", report.HardwareId));
-            xml.Append(string.Format("<Imei>{0}</Imei>", report.Imei));
-            xml.Append(string.Format("<Imsi>{0}</Imsi>", report.Imsi));
-            xml.Append(string.Format("<ActionDescription>{0}</ActionDescription>", report.ActionDescription));
-            xml.Append(string.Format("<FlashDevice>{0}</FlashDevice>", report.FlashDevice));
-            xml.Append(string.Format("<FlashDeviceInfo>{0}</FlashDeviceInfo>", report.FlashDeviceInfo));
+            xml.Append(Format("<IP>{0}</IP>", report.IPAddress));
+            xml.Append(Format("<ApplicationName>{0}</ApplicationName>", report.ApplicationName));
+            xml.Append(Format("<ApplicationVersion>{0}</ApplicationVersion>", report.ApplicationVersion));
+            xml.Append(Format("<ApplicationVendorName>{0}</ApplicationVendorName>", report.ApplicationVendor));
+            xml.Append(Format("<NolLogin>{0}</NolLogin>", report.NolLogin));
+            xml.Append(Format("<ProductType>{0}</ProductType>", report.ProductType));
+            xml.Append(Format("<ProductCode>{0}</ProductCode>", report.ProductCode));
+            xml.Append(Format("<BasicProductCode>{0}</BasicProductCode>", report.BasicProductCode));
+            xml.Append(Format("<HwId>{0}</HwId>", report.HardwareId));
+            xml.Append(Format("<Imei>{0}</Imei>", report.Imei));
+            xml.Append(Format("<Imsi>{0}</Imsi>", report.Imsi));
+            xml.Append(Format("<ActionDescription>{0}</ActionDescription>", report.ActionDescription));
+            xml.Append(Format("<FlashDevice>{0}</FlashDevice>", report.FlashDevice));
+            xml.Append(Format("<FlashDeviceInfo>{0}</FlashDeviceInfo>", report.FlashDeviceInfo));
             xml.Append(string.Format("<Duration>{0}</Duration>", report.UpdateDuration + report.DownloadDuration));
             xml.Append(string.Format("<DownloadDuration>{0}</DownloadDuration>", report.DownloadDuration));
             xml.Append(string.Format("<UpdateDuration>{0}</UpdateDuration>", report.UpdateDuration));
-            xml.Append(string.Format("<FirmwareVersionOld>{0}</FirmwareVersionOld>", report.OldFirmwareVersion));
-            xml.Append(string.Format("<FirmwareVersionNew>{0}</FirmwareVersionNew>", report.NewFirmwareVersion));
+            xml.Append(Format("<FirmwareVersionOld>{0}</FirmwareVersionOld>", report.OldFirmwareVersion));
+            xml.Append(Format("<FirmwareVersionNew>{0}</FirmwareVersionNew>", report.NewFirmwareVersion));
             xml.Append(string.Format("<FwGrading>{0}</FwGrading>", report.FirmwareGrading));
-            xml.Append(string.Format("<RdInfo>{0}</RdInfo>", report.RDCertificationInfo));
-            xml.Append(string.Format("<OldProductMode>{0}</OldProductMode>", report.OldProductMode));
-            xml.Append(string.Format("<NewProductMode>{0}</NewProductMode>", report.NewProductMode));
-            xml.Append(string.Format("<OldLanguagePackage>{0}</OldLanguagePackage>", report.OldLanguagePackage));
-            xml.Append(string.Format("<NewLanguagePackage>{0}</NewLanguagePackage>", report.NewLanguagePackage));
+            xml.Append(Format("<RdInfo>{0}</RdInfo>", report.RDCertificationInfo));
+            xml.Append(Format("<OldProductMode>{0}</OldProductMode>", report.OldProductMode));
+            xml.Append(Format("<NewProductMode>{0}</NewProductMode>", report.NewProductMode));
+            xml.Append(Format("<OldLanguagePackage>{0}</OldLanguagePackage>", report.OldLanguagePackage));
+            xml.Append(Format("<NewLanguagePackage>{0}</NewLanguagePackage>", report.NewLanguagePackage));
             xml.Append(string.Format("<Uri>{0}</Uri>", report.Uri));
-            xml.Append(string.Format("<UriDescription>{0}</UriDescription>", report.UriDescription));
+            xml.Append(Format("<UriDescription>{0}</UriDescription>", report.UriDescription));
             xml.Append(string.Format("<ApiError>{0}</ApiError>", report.ApiError));
-            xml.Append(string.Format("<ApiErrorText>{0}</ApiErrorText>", report.ApiErrorMessage));
-            xml.Append(string.Format("<DebugField>{0}</DebugField>", report.DebugInformation));
-            xml.Append(string.Format("<EnoSoftwareVersion>{0}</EnoSoftwareVersion>", report.EnoSoftwareVersion));
-            xml.Append(string.Format("<UniqueComputerId>{0}</UniqueComputerId>", report.UniqueComputerId));
-            xml.Append(string.Format("<ServiceLayerInfo>{0}</ServiceLayerInfo>", report.ServiceLayerInfo));
-            xml.Append(string.Format("<MultiRofsVersions>{0}</MultiRofsVersions>", report.MultiRofsVersions));
-            xml.Append(string.Format("<SelftestResults>{0}</SelftestResults>", report.SelftestResults));
-            xml.Append(string.Format("<SystemInfo>{0}</SystemInfo>", report.SystemInfo));
+            xml.Append(Format("<ApiErrorText>{0}</ApiErrorText>", report.ApiErrorMessage));
+            xml.Append(Format("<DebugField>{0}</DebugField>", report.DebugInformation));
+            xml.Append(Format("<EnoSoftwareVersion>{0}</EnoSoftwareVersion>", report.EnoSoftwareVersion));
+            xml.Append(Format("<UniqueComputerId>{0}</UniqueComputerId>", report.UniqueComputerId));
+            xml.Append(Format("<ServiceLayerInfo>{0}</ServiceLayerInfo>", report.ServiceLayerInfo));
+            xml.Append(Format("<MultiRofsVersions>{0}</MultiRofsVersions>", report.MultiRofsVersions));
+            xml.Append(Format("<SelftestResults>{0}</SelftestResults>", report.SelftestResults));
+            xml.Append(Format("<SystemInfo>{0}</SystemInfo>", report.SystemInfo));
             xml.Append("</ReportData>");
             xml.Append("</Report>");
 
@@ -101,6 +103,14 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
             }
         }
 
+        /// <summary>
+        /// Formats one report element with its value escaped for XML.
+        /// </summary>
+        private static string Format(string format, object value)
+        {
+            return string.Format(format, SecurityElement.Escape(Convert.ToString(value)));
+        }
+
         public void CreateDir(string directory)
         {
             if (!Directory.Exists(directory))
@@ -116,9 +126,13 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
         /// <returns>Report and session tagged in the file path.</returns>
         public FiReReportAndSessionContainer DeserializeReport(string reportPath)
         {
-            var file = new FileStream(reportPath, FileMode.Open);
-            var formatter = new BinaryFormatter();
-            object obj = formatter.Deserialize(file);
+            object obj;
+            using (var file = new FileStream(reportPath, FileMode.Open))
+            {
+                // Only the report's own types may be read back from the file.
+                var formatter = new BinaryFormatter { Binder = new ReportSerializationBinder() };
+                obj = formatter.Deserialize(file);
+            }
             FiReReportAndSessionContainer repCont;
 
             if (obj is FiReReportAndSessionContainer)
@@ -130,7 +144,6 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
                 repCont = new FiReReportAndSessionContainer((FiReReport)obj, Guid.Empty);
             }
 
-            file.Close();
             return repCont;
         }
 
