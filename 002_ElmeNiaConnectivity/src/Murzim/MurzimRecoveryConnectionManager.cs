@@ -90,10 +90,13 @@ namespace ElmeNia.Connectivity.Murzim
                     {
                         try
                         {
-                            // A fresh connection object is created for each attach, and the
+                            // A fresh connection object is created for each attach, after the
+                            // one of an earlier attach is released, and the
                             // DtlConnection property is set before Attach runs. If Attach or
                             // ConnectToMedia throws, the property still holds the half-made
                             // object, and Dispose releases it later.
+                            ReleaseComObject(this.DtlConnection);
+                            this.DtlConnection = null;
                             this.DtlConnection = (DtlConnection)this.FuseLoader.CreateDtlConnection();
                             this.DtlConnection.Attach(dtlConnectionIdentifier);
                             this.DtlConnection.ConnectToMedia();
@@ -142,6 +145,8 @@ namespace ElmeNia.Connectivity.Murzim
             {
                 try
                 {
+                    ReleaseComObject(this.DtlConnection);
+                    this.DtlConnection = null;
                     this.DtlConnection = (DtlConnection)this.FuseLoader.CreateDtlConnection();
                     this.DtlConnection.Attach(dtlConnectionIdentifier);
                     this.DtlConnection.ConnectToMedia();
