@@ -14,7 +14,7 @@ namespace Ixlerix.HwTests
         private const string AtErrorResponse = "\r\nERROR\r\n";
         private const string AtOkResponse = "\r\nOK\r\n";
         private const string SdCardQueryCall = "AT+MSDC=0\r\n";
-        private const string SdCardQueryCall2 = "AT+MSDC=2\r\n";
+        private const string SdCardStatusQueryCall = "AT+MSDC=2\r\n";
         private const string SdCardInitQueryCall = "AT+MSDC?\r\n";
         private const string SimCardInitQueryCall = "AT+ETSM?\r\n";
 
@@ -47,8 +47,8 @@ namespace Ixlerix.HwTests
             {
                 // The first pass sends the =0 query and only checks that the reply ends in OK; the
                 // card state is read from the second (=2) pass alone.
-                var queryCall = i == 0 ? SdCardQueryCall : SdCardQueryCall2;
-                var seenErrorResponse = false;
+                var queryCall = i == 0 ? SdCardQueryCall : SdCardStatusQueryCall;
+                var statusSpansTwoReads = false;
                 var index = 0;
                 connection.Send(Binary.ToArray(queryCall));
                 string response;
@@ -70,15 +70,13 @@ namespace Ixlerix.HwTests
                     {
                         continue;
                     }
-                    // Despite its name, this flag is set whenever the status spanned two reads,
-                    // whether OK or ERROR; it tells the code below that the last two entries form
-                    // the status.
-                    seenErrorResponse = true;
+                    // The status, OK or ERROR, spanned the last two reads.
+                    statusSpansTwoReads = true;
                     break;
                 } while (response != AtOkResponse && response != AtErrorResponse);
                 var informationResponse = string.Empty;
                 string stateResponse;
-                if (seenErrorResponse)
+                if (statusSpansTwoReads)
                 {
                     // With a split status, every read before the last two is information text.
                     for (var j = 0; j < index - 2; j++)
@@ -101,9 +99,9 @@ namespace Ixlerix.HwTests
                 {
                     var responseSummary = "Invalid response from device, device responded:" + Environment.NewLine;
                     responseSummary = responses.Aggregate(responseSummary,
-                        (current, t) =>
+                        (current, read) =>
                             current +
-                            string.Format(CultureInfo.InvariantCulture, "{0}{1}", BitConverter.ToString(new ASCIIEncoding().GetBytes(t)).Replace("-", ","),
+                            string.Format(CultureInfo.InvariantCulture, "{0}{1}", BitConverter.ToString(new ASCIIEncoding().GetBytes(read)).Replace("-", ","),
                                 Environment.NewLine));
                     Tracer<IxlerixHwTests>.WriteError(responseSummary);
                     throw new InvalidResponseException(responseSummary);
@@ -139,7 +137,6 @@ namespace Ixlerix.HwTests
 
         public int IsSimCardInitialized()
         {
-            var simInitialized = -1;
             connection.Send(Binary.ToArray(SimCardInitQueryCall));
             var readBuffer = connection.Receive(defaultWaitTimeout);
             var response = new ASCIIEncoding().GetString(readBuffer);
@@ -156,11 +153,10 @@ namespace Ixlerix.HwTests
             }
             // The value is taken between the first ':' and the next '\r', e.g. "\r\n+ETSM:1\r\n"
             // gives 1. A value that is not a number makes Convert.ToInt32 throw a FormatException.
-            var sa = response.Split(':');
-            var smsSim = sa[1];
-            smsSim = smsSim.Split('\r')[0];
-            simInitialized = Convert.ToInt32(smsSim);
-            return simInitialized;
+            var parts = response.Split(':');
+            var simState = parts[1];
+            simState = simState.Split('\r')[0];
+            return Convert.ToInt32(simState);
         }
     }
 }
