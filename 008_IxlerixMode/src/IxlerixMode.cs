@@ -114,12 +114,10 @@ namespace Ixlerix.Mode
         /// </summary>
         public ProductMode ModeQuery()
         {
-            bool isError = false;
-
-            string atModeQueryRequest = this.atModeQueryRequest;
+            bool ackSpansTwoReads = false;
 
             //write AT+EBOT? to console
-            this.connection.Send(Binary.ToArray(atModeQueryRequest));
+            this.connection.Send(Binary.ToArray(this.atModeQueryRequest));
 
             List<string> responses = new List<string>();
 
@@ -149,11 +147,10 @@ namespace Ixlerix.Mode
                 {
                     lastTwoLines = responses[count - 2] + responses[count - 1];
 
-                    // Setting isError here only means the final reply came split over two chunks;
-                    // it does not mean ERROR was received.
+                    // The final reply, OK or ERROR, came split over two chunks.
                     if (lastTwoLines == atOkResponse || lastTwoLines == atErrorResponse)
                     {
-                        isError = true;
+                        ackSpansTwoReads = true;
                         break;
                     }
                 }
@@ -163,7 +160,7 @@ namespace Ixlerix.Mode
             string dataResponse = string.Empty;
             string ackResponse;
 
-            if (isError)
+            if (ackSpansTwoReads)
             {
                 // With a split reply, everything before the last two chunks is the mode data.
                 for (int i = 0; i < count - 2; i++)
@@ -231,10 +228,8 @@ namespace Ixlerix.Mode
         /// </summary>
         public void PowerOff()
         {
-            string atPowerOffRequest = this.atPowerOffRequest;
-
             //write AT+EPWRF to console
-            this.connection.Send(Binary.ToArray(atPowerOffRequest));
+            this.connection.Send(Binary.ToArray(this.atPowerOffRequest));
         }
 
         /// <summary>
