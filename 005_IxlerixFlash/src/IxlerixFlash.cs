@@ -27,7 +27,6 @@ namespace Ixlerix.Flash
         private IxlerixFlash(int comPort)
         {
             this.comPort = comPort;
-            this.bromWrapper = null;
             this.slaChallenge = null;
             // The wrapper is created here and never replaced, so every later call and both event
             // subscriptions go through this one wrapper.
@@ -113,7 +112,7 @@ namespace Ixlerix.Flash
                         typeDesignator = typeDesignator.Replace("_", string.Empty);
 
                         Tracer<IxlerixFlash>.WriteInformation(
-                            string.Format("Use autodetected secure da path. Search for {0} and version {1} ", new object[] { typeDesignator, SecureDaVersion }));
+                            string.Format("Use autodetected secure da path. Search for {0} and version {1} ", typeDesignator, SecureDaVersion));
                         // This throws FlashException when no file in the DLL directory contains
                         // both the designator and SecureDaVersion.
                         SecureDaPath = GetSecureDaPath(typeDesignator);
@@ -525,8 +524,7 @@ namespace Ixlerix.Flash
         {
             try
             {
-                var size = bromWrapper.GetFlashSize();
-                return size;
+                return bromWrapper.GetFlashSize();
             }
             catch (BromException ex)
             {
@@ -690,9 +688,7 @@ namespace Ixlerix.Flash
             string codeBase = Assembly.GetExecutingAssembly().CodeBase;
             UriBuilder uri = new UriBuilder(codeBase);
             string assemblyPath = Uri.UnescapeDataString(uri.Path);
-            string newPath = Path.GetDirectoryName(assemblyPath);
-
-            return newPath;
+            return Path.GetDirectoryName(assemblyPath);
         }
 
         /// <summary>
@@ -706,7 +702,7 @@ namespace Ixlerix.Flash
 
             // Only the DLL directory itself is searched, with no subfolders.
             var files = Directory.GetFiles(path);
-            var selectedFile =
+            var matchingFiles =
                 from file in files
                 let fileName = Path.GetFileName(file)
                 where fileName != null && fileName.Contains(typeDesignator) && fileName.Contains(IxlerixFlash.SecureDaVersion)
@@ -714,7 +710,7 @@ namespace Ixlerix.Flash
 
             // The first match in the order Directory.GetFiles returns is used, and that order is
             // not guaranteed. Two matching files make the choice unpredictable.
-            foreach (var f in selectedFile)
+            foreach (var f in matchingFiles)
             {
                 return f;
             }
@@ -732,7 +728,7 @@ namespace Ixlerix.Flash
             // FileVersion is read from the assembly file on disk, so an assembly with no Location
             // cannot report a version here.
             string ixlerixFlashVersion = FileVersionInfo.GetVersionInfo(myAssembly.Location).FileVersion;
-            Tracer<IxlerixFlash>.WriteInformation("Currently using {0} with version {1} that supports brom.dll version for production {2} and for care {3}", new object[] { myAssembly.GetName().Name, ixlerixFlashVersion, AllInOneDaVersion, SecureDaVersion });
+            Tracer<IxlerixFlash>.WriteInformation("Currently using {0} with version {1} that supports brom.dll version for production {2} and for care {3}", myAssembly.GetName().Name, ixlerixFlashVersion, AllInOneDaVersion, SecureDaVersion);
         }
     }
 }
