@@ -77,7 +77,7 @@ namespace Ixlerix
         }
 
 
-        #region IConnection
+        #region IMessaging
 
         public void Send(Byte[] data, UInt32 length)
         {
