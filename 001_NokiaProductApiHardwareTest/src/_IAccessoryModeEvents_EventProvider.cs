@@ -20,7 +20,7 @@ namespace Nokia.ProductApi.HardwareTest
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
 			Guid ipt_guid = new Guid(new byte[] {40,93,45,119,241,87,170,75,177,188,67,61,167,128,32,157});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  ipt_guid, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			m_ConnectionPoint = tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 

@@ -20,7 +20,7 @@ namespace Nokia.ProductApi.HardwareTest
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
 			Guid ipt_guid = new Guid(new byte[] {47,246,53,223,195,198,144,66,144,123,142,196,223,179,142,20});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  ipt_guid, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			m_ConnectionPoint = tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 

@@ -20,7 +20,7 @@ namespace Nokia.ProductApi.HardwareTest
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
 			Guid ipt_guid = new Guid(new byte[] {55,194,3,185,113,94,225,69,185,66,147,184,238,227,72,193});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  ipt_guid, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			m_ConnectionPoint = tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 

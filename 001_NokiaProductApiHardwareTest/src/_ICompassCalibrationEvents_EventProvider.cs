@@ -38,7 +38,7 @@ namespace Nokia.ProductApi.HardwareTest {
                         205,
                         126});
             m_ConnectionPointContainer.FindConnectionPoint(ref(g),out(pCP));
-            m_ConnectionPoint = ((IConnectionPoint)(pCP));
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
         
@@ -60,10 +60,10 @@ namespace Nokia.ProductApi.HardwareTest {
                     int cookie = 0;
                     // Advise comes before the helper is stored, so if it throws, the list is left
                     // unchanged.
-                    m_ConnectionPoint.Advise(((object)(eventSinkHelper)), out(cookie));
+                    m_ConnectionPoint.Advise(eventSinkHelper, out(cookie));
                     eventSinkHelper.m_dwCookie = cookie;
                     eventSinkHelper.m_OnCalibrationStartedDelegate = value;
-                    m_aEventSinkHelpers.Add(((object)(eventSinkHelper)));
+                    m_aEventSinkHelpers.Add(eventSinkHelper);
                 }
             }
             remove {
@@ -122,10 +122,10 @@ namespace Nokia.ProductApi.HardwareTest {
                         Init();
                     }
                     int cookie = 0;
-                    m_ConnectionPoint.Advise(((object)(eventSinkHelper)), out(cookie));
+                    m_ConnectionPoint.Advise(eventSinkHelper, out(cookie));
                     eventSinkHelper.m_dwCookie = cookie;
                     eventSinkHelper.m_OnCalibrationCompletedDelegate = value;
-                    m_aEventSinkHelpers.Add(((object)(eventSinkHelper)));
+                    m_aEventSinkHelpers.Add(eventSinkHelper);
                 }
             }
             remove {

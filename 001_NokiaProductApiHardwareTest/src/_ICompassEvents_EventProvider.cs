@@ -24,7 +24,7 @@ namespace Nokia.ProductApi.HardwareTest
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
 			Guid ipt_guid = new Guid(new byte[] {183,9,53,3,198,101,223,68,142,208,114,41,73,218,76,155});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  ipt_guid, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			m_ConnectionPoint = tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 

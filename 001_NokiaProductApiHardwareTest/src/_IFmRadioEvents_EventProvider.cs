@@ -20,7 +20,7 @@ namespace Nokia.ProductApi.HardwareTest
 			System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
 			Guid ipt_guid = new Guid(new byte[] {163,105,61,203,51,79,239,67,150,147,106,24,136,215,36,128});
 			m_ConnectionPointContainer.FindConnectionPoint(ref  ipt_guid, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+			m_ConnectionPoint = tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 

@@ -34,7 +34,7 @@ namespace Nokia.ProductApi.HardwareTest {
                         13,
                         18});
             m_ConnectionPointContainer.FindConnectionPoint(ref(g),out(pCP));
-            m_ConnectionPoint = ((IConnectionPoint)(pCP));
+            m_ConnectionPoint = pCP;
             m_aEventSinkHelpers = new ArrayList();
         }
         /// <summary>
