@@ -4,11 +4,11 @@ namespace Nokia.ProductApi.HardwareTest
 
     /// <summary>
     /// COM interface for accessory test control. The GUID identifies the interface to the COM
-    /// runtime, so it must match the registered type library exactly. TypeLibType 0x1040 sets the
+    /// runtime, so it must match the registered type library exactly. TypeLibType sets the
     /// dual and dispatchable flags: the interface is reached through its vtable in declaration
     /// order and also through IDispatch by DispId.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("65C269AA-264F-4A2E-B78C-675B7CFAE348"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("65C269AA-264F-4A2E-B78C-675B7CFAE348"), System.Runtime.InteropServices.ComImport]
     public interface IAccessoryMode
     {
         /// <summary>
@@ -32,7 +32,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// independent vtable. The shared members must keep the same order and DispIds as in the
     /// earlier versions.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("399A1D3F-5817-4083-8DE4-BB28BE5D1446"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("399A1D3F-5817-4083-8DE4-BB28BE5D1446"), System.Runtime.InteropServices.ComImport]
     public interface IAccessoryMode2
     {
         [System.Runtime.InteropServices.DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -63,7 +63,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Adds CalibrateCompositeVideoCable at DispId 8. Everything above it repeats IAccessoryMode2
     /// slot for slot.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("6F0BF211-0E18-4167-A35F-17D642356D36"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("6F0BF211-0E18-4167-A35F-17D642356D36"), System.Runtime.InteropServices.ComImport]
     public interface IAccessoryMode3
     {
         [System.Runtime.InteropServices.DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -89,7 +89,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// InvalidCastException when the COM object does not implement this GUID, so callers that must
     /// run against older services should fall back to the lower versions.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("E3F7BFAB-7FEC-42D1-93D9-3BD95922E26A"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("E3F7BFAB-7FEC-42D1-93D9-3BD95922E26A"), System.Runtime.InteropServices.ComImport]
     public interface IAccessoryMode4
     {
         [System.Runtime.InteropServices.DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -116,10 +116,10 @@ namespace Nokia.ProductApi.HardwareTest
     }
 
     /// <summary>
-    /// COM collection of ambient light sensor values. TypeLibType 0x10C0 adds the non-extensible
+    /// COM collection of ambient light sensor values. TypeLibType adds the non-extensible
     /// flag to dual and dispatchable, so late-bound callers cannot add members at run time.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x10C0), System.Runtime.InteropServices.Guid("C3908E83-8406-4072-8BF1-4F925C4AAD98"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("C3908E83-8406-4072-8BF1-4F925C4AAD98"), System.Runtime.InteropServices.ComImport]
     public interface IAmbientLightSensorValues : System.Collections.IEnumerable
     {
         /// <summary>
@@ -150,7 +150,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// First ambient light sensor calibration interface: a control sequence with no data passing
     /// apart from the correction coefficient.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x10C0), System.Runtime.InteropServices.Guid("020E570A-763A-4C30-A2AA-1CB8BDDA8AD2"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("020E570A-763A-4C30-A2AA-1CB8BDDA8AD2"), System.Runtime.InteropServices.ComImport]
     public interface IAmbientLightSensorCalibration
     {
         [System.Runtime.InteropServices.DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -174,7 +174,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// internal state. It is not an extension of IAmbientLightSensorCalibration, and its DispIds
     /// start at 2.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x10C0), System.Runtime.InteropServices.Guid("D28853C5-BEC4-4C03-9D95-5F64BD199DE1"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("D28853C5-BEC4-4C03-9D95-5F64BD199DE1"), System.Runtime.InteropServices.ComImport]
     public interface IAmbientLightSensorCalibration2
     {
         [System.Runtime.InteropServices.DispId(2), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -210,7 +210,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Entry point that exposes the two calibration sub-objects as read-only properties. Each get
     /// returns a COM interface pointer wrapped for managed use.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x10C0), System.Runtime.InteropServices.Guid("6E1E3933-9ADA-4A10-B983-7E1F039CDE71"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("6E1E3933-9ADA-4A10-B983-7E1F039CDE71"), System.Runtime.InteropServices.ComImport]
     public interface IAmbientLightSensor2
     {
         [System.Runtime.InteropServices.DispId(1)]
@@ -223,7 +223,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Boot mode access. Write and Read take and return the same enum type, so a value written can
     /// be read back and compared directly.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x10C0), System.Runtime.InteropServices.Guid("A21588AF-1034-4D78-9685-80F5691B0E93"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("A21588AF-1034-4D78-9685-80F5691B0E93"), System.Runtime.InteropServices.ComImport]
     public interface IBootMode
     {
         [System.Runtime.InteropServices.DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -236,7 +236,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// One entry of a bottom connector test: the test id and its result. Both are read-only from
     /// the managed side. Entries are added only through IBottomConnectorItems.Add.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("D81ACAE1-AA42-4160-8C89-7A466CEA335E"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("D81ACAE1-AA42-4160-8C89-7A466CEA335E"), System.Runtime.InteropServices.ComImport]
     public interface IBottomConnectorItem
     {
         [System.Runtime.InteropServices.DispId(0x60020000)]
@@ -249,7 +249,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Second item form. It uses different enum types for id and result, so items of version 1 and
     /// 2 are not interchangeable.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("2A2C17F6-29D7-4163-8936-1B087B067833"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("2A2C17F6-29D7-4163-8936-1B087B067833"), System.Runtime.InteropServices.ComImport]
     public interface IBottomConnectorItem2
     {
         [System.Runtime.InteropServices.DispId(0x60020000)]
@@ -262,7 +262,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Collection of bottom connector items, filled by the caller with Add and then passed to
     /// IBottomConnectorTest.Run.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("F4B2293F-00F3-4AA9-9120-6A52B5820CDC"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("F4B2293F-00F3-4AA9-9120-6A52B5820CDC"), System.Runtime.InteropServices.ComImport]
     public interface IBottomConnectorItems : System.Collections.IEnumerable
     {
         [System.Runtime.InteropServices.DispId(0x60020000)]
@@ -287,7 +287,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Collection for the second item form. It is used only with IBottomConnectorTest2 and
     /// IBottomConnectorTest3.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("B063884E-3B1B-4475-B5DD-51E92254FE09"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("B063884E-3B1B-4475-B5DD-51E92254FE09"), System.Runtime.InteropServices.ComImport]
     public interface IBottomConnectorItems2 : System.Collections.IEnumerable
     {
         [System.Runtime.InteropServices.DispId(0x60020000)]
@@ -308,7 +308,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Version 1 of the bottom connector test. Run takes a filled item collection and returns one
     /// with results. CreateConnectorItems supplies an empty collection from the service.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("FCDE4E7F-7F66-42AF-8719-811FF1737CE6"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("FCDE4E7F-7F66-42AF-8719-811FF1737CE6"), System.Runtime.InteropServices.ComImport]
     public interface IBottomConnectorTest
     {
         [System.Runtime.InteropServices.DispId(0x60020000), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -331,7 +331,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Version 2 splits the test into Initialize, Execute and GetResults, which are separate calls,
     /// in place of the single Run.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("DFC6029C-D4B9-48C6-B8F4-43A371DA8712"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("DFC6029C-D4B9-48C6-B8F4-43A371DA8712"), System.Runtime.InteropServices.ComImport]
     public interface IBottomConnectorTest2
     {
         [System.Runtime.InteropServices.DispId(0x60020000), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -356,7 +356,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Version 3 repeats version 2 slot for slot and adds the USB test at DispIds 0x60020005 and
     /// 0x60020006.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x1040), System.Runtime.InteropServices.Guid("854F6881-411F-42E7-B20D-C8C3815A764E"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("854F6881-411F-42E7-B20D-C8C3815A764E"), System.Runtime.InteropServices.ComImport]
     public interface IBottomConnectorTest3
     {
         [System.Runtime.InteropServices.DispId(0x60020000), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -390,7 +390,7 @@ namespace Nokia.ProductApi.HardwareTest
     /// Compass access. It is non-extensible dual like the sensor interfaces. Heading is a double,
     /// while declination is read and written as an integer.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType((short) 0x10C0), System.Runtime.InteropServices.Guid("827C6BE4-9BF7-487F-ADB6-E5361AF513B5"), System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable), System.Runtime.InteropServices.Guid("827C6BE4-9BF7-487F-ADB6-E5361AF513B5"), System.Runtime.InteropServices.ComImport]
     public interface ICompass
     {
         [System.Runtime.InteropServices.DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

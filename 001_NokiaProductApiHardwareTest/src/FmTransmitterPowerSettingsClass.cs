@@ -11,7 +11,7 @@ namespace Nokia.ProductApi.HardwareTest
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("85A6EACA-A260-4E90-9B6A-C583B22C898A")]
 	[ComImport]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	public class FmTransmitterPowerSettingsClass : IFmTransmitterPowerSettings, FmTransmitterPowerSettings, IFmTransmitterPowerSettings2
 	{
 		extern int IFmTransmitterPowerSettings2.CurrentPowerLevel

@@ -11,7 +11,7 @@ namespace Nokia.ProductApi.HardwareTest
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("AD6C55B9-94C3-4F66-A367-E3923391AB73")]
 	[ComImport]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	public class FmTransmitterRdsInfosClass : IFmTransmitterRdsInfos, FmTransmitterRdsInfos, IEnumerable
 	{
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// </summary>
 	[ClassInterface(ClassInterfaceType.None)]
 	[Guid("2D5C7031-CD5A-4DAD-B3EC-6CC791840994")]
-	[TypeLibType(2)]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	[ComImport]
 	public class FmTransmitterStatusClass : IFmTransmitterStatus, FmTransmitterStatus, IFmTransmitterStatus2
 	{

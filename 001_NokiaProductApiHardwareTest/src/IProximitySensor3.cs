@@ -7,7 +7,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// Dispatch and vtable order must match the COM type library; DispIds 1-7 must stay unchanged
 	/// because the server binds calls by them.
 	/// </summary>
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[Guid("8E4318E3-8D50-40AD-A074-390C7155BE9B")]
 	[ComImport]
 	public interface IProximitySensor3

@@ -7,7 +7,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// Keeps the same DispIds 1-7 and member order as IProximitySensor3; only the interface GUID
 	/// differs, so code calling one works on the other.
 	/// </summary>
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[Guid("1E498A05-08ED-4BE9-9F3D-F5CDD89B4E7A")]
 	[ComImport]
 	public interface IProximitySensor4

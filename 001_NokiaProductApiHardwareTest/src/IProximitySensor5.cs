@@ -7,7 +7,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// Members 1-7 repeat IProximitySensor4 in the same order, and ServerType and ReadHwType are
 	/// appended, so existing vtable slots keep their positions.
 	/// </summary>
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[ComImport]
 	[Guid("7468B3F5-3D74-48E0-977B-D40D2FE86751")]
 	public interface IProximitySensor5

@@ -7,7 +7,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// Extends the IProximitySensor5 layout with Read2 at DispId 10; earlier members must keep
 	/// their order and DispIds for the vtable to line up.
 	/// </summary>
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[Guid("3AFD682F-C0FB-4762-9269-6D1AF9D8125F")]
 	[ComImport]
 	public interface IProximitySensor6

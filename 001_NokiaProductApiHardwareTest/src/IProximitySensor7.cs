@@ -9,7 +9,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// </summary>
 	[ComImport]
 	[Guid("EB25B736-EC83-4898-A54A-80140C02C736")]
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	public interface IProximitySensor7
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]

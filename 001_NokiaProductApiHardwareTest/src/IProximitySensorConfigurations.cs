@@ -6,7 +6,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// <summary>
 	/// Builds the list of settings passed to Configure.
 	/// </summary>
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[Guid("BC05C84E-9694-49D8-86AA-5B550F84CA8B")]
 	[ComImport]
 	public interface IProximitySensorConfigurations

@@ -6,7 +6,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// <summary>
 	/// Irradiance and State are read-only; values are supplied through Add.
 	/// </summary>
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[Guid("792A6719-C8ED-4551-A0CA-18A0894DB8CB")]
 	[ComImport]
 	public interface IProximitySensorValues2

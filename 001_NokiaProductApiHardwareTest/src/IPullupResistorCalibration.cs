@@ -8,7 +8,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// errors only as COM exceptions.
 	/// </summary>
 	[Guid("91080936-7954-4EA5-91E0-386294653712")]
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[ComImport]
 	public interface IPullupResistorCalibration
 	{

@@ -7,7 +7,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// Unlike IPullupResistorCalibration, the correction value is returned and written explicitly
 	/// as an int.
 	/// </summary>
-	[TypeLibType(4288)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
 	[Guid("C1F67C08-14DA-4C4E-A5AB-6A513DD5A33C")]
 	[ComImport]
 	public interface IPullupResistorCalibration2

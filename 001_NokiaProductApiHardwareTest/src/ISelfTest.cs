@@ -4,12 +4,12 @@ using System.Runtime.InteropServices;
 namespace Nokia.ProductApi.HardwareTest
 {
 	/// <summary>
-	/// TypeLibType 4160 lacks the flag set in 4288 on the other interfaces, but DispIds still
+	/// TypeLibType lacks the FNonExtensible flag set on the other interfaces, but DispIds still
 	/// define member order.
 	/// </summary>
 	[ComImport]
 	[Guid("F48FD6E3-44D5-41E8-9C33-AFF9811FD02C")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface ISelfTest
 	{
 		/// <summary>

@@ -9,7 +9,7 @@ namespace Nokia.ProductApi.HardwareTest
 	/// </summary>
 	[ComImport]
 	[Guid("CC228E44-5164-42CD-A504-82B6190785E8")]
-	[TypeLibType(4160)]
+	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface ISelfTest2
 	{
 		/// <summary>
