@@ -33,15 +33,15 @@ namespace Nokia.ProductApi.HardwareTest
 		eAccessoryTestActionDisableNahjPinOrder = 17,
 	}
 
-	/// <summary>
-	/// The connector type numbering starts at 1, not 0.
-	/// </summary>
 	public enum EnumAccessoryConnectionState
 	{
 		eAccessoryConnectionStateOff = 0,
 		eAccessoryConnectionStateOn = 1,
 	}
 
+	/// <summary>
+	/// The connector type numbering starts at 1, not 0.
+	/// </summary>
 	public enum EnumAccessoryConnectorType
 	{
 		eAccessoryConnectorNokiaAv = 1,
