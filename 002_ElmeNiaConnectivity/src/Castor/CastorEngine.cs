@@ -393,12 +393,12 @@ namespace ElmeNia.Connectivity.Castor
         private void InitializeConnectivity()
         {
             Tracer<CastorEngine>.WriteInformation("Initializing connectivity");
-            NccdConnectivity murzimNccdConnectivity = this.InitializeNccdConnectivity();
-            Wp7Connectivity murzimWezenConnectivity = this.InitializeWezenConnectivity();
+            NccdConnectivity nccdConnectivity = this.InitializeNccdConnectivity();
+            Wp7Connectivity wezenConnectivity = this.InitializeWezenConnectivity();
             Wp8Connectivity murzimConnectivity = this.InitializeMurzimConnectivity();
             // The manager receives the connectivities in the order NCCD, Wp7, Wp8, whatever order
             // they were created in above.
-            this.InitializeConnectionManager(murzimConnectivity, murzimWezenConnectivity, murzimNccdConnectivity);
+            this.InitializeConnectionManager(murzimConnectivity, wezenConnectivity, nccdConnectivity);
         }
 
         private NccdConnectivity InitializeNccdConnectivity()
