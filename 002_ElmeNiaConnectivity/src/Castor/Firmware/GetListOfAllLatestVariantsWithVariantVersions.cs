@@ -71,7 +71,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// <summary>
         /// Dummy helper object for locking.
         /// </summary>
-        private readonly object syncObj2 = new object();
+        private readonly object cancelSyncObj = new object();
 
         /// <summary>
         /// Dummy helper object for locking.
@@ -146,7 +146,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         {
             // This lock is separate from the call's lock, so cancellation is not held up by a call
             // that sits inside syncObj while waiting.
-            lock (syncObj2)
+            lock (cancelSyncObj)
             {
                 cancelled = true;
 

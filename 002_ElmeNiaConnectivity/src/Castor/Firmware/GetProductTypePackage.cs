@@ -63,7 +63,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// <summary>
         /// Dummy helper object for locking.
         /// </summary>
-        private readonly object syncObj2 = new object();
+        private readonly object cancelSyncObj = new object();
 
         /// <summary>
         /// Dummy helper object for locking.
@@ -136,7 +136,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         {
             // This lock is separate from syncObj, so cancellation is not blocked by a call waiting
             // inside it.
-            lock (syncObj2)
+            lock (cancelSyncObj)
             {
                 cancelled = true;
 

@@ -66,7 +66,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// <summary>
         /// Dummy helper object for locking.
         /// </summary>
-        private readonly object syncObj2 = new object();
+        private readonly object cancelSyncObj = new object();
 
         /// <summary>
         /// Dummy helper object for locking.
@@ -139,7 +139,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         {
             // This lock is separate from syncObj, so cancellation can run while a call is blocked
             // inside syncObj.
-            lock (syncObj2)
+            lock (cancelSyncObj)
             {
                 cancelled = true;
 
