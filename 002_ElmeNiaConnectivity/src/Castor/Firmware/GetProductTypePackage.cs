@@ -146,7 +146,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         }
         #endregion
 
-        #region GetProductConfigurationCall
+        #region GetProductTypePackageCall
         /// <summary>
         /// A method for calling BeginDownloadTypePackage.
         /// </summary>
@@ -186,7 +186,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
                 this.call = new object();
 
                 // Queue the processing of the call to the thread pool.
-                systemHelper.QueueUserWorkItem(GetProductConfigurationCallback);
+                systemHelper.QueueUserWorkItem(GetProductTypePackageCallback);
 
                 // Wait until the call has completed.
                 this.manualResetEvent.WaitOne();
@@ -208,15 +208,15 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// </summary>
         /// 
         /// <param name="state">
-        /// User defined data for OnGetProductConfiguration.
+        /// User defined data for OnGetProductTypePackage.
         /// </param>
-        private void GetProductConfigurationCallback(object state)
+        private void GetProductTypePackageCallback(object state)
         {
             // The type and directory are read from fields because the queued callback receives
             // nothing but state.
             try
             {
-                this.firmwareRepository.BeginDownloadTypePackage(this.productType, this.downloadDirectory, OnGetProductConfiguration, this.call);
+                this.firmwareRepository.BeginDownloadTypePackage(this.productType, this.downloadDirectory, OnGetProductTypePackage, this.call);
             }
             catch (Exception e)
             {
@@ -234,7 +234,7 @@ namespace ElmeNia.Connectivity.Castor.Firmware
         /// <param name="ar">
         /// Since we are using a delegate that takes in a AsyncCallback as a param.
         /// </param>
-        private void OnGetProductConfiguration(IAsyncResult ar)
+        private void OnGetProductTypePackage(IAsyncResult ar)
         {
             // The completion of a call that a newer call has replaced is dropped, so it cannot
             // hand its result to the newer call.
