@@ -126,25 +126,25 @@ namespace ElmeNia.Connectivity.Castor.FiReReport.Sender
         /// <returns>Report and session tagged in the file path.</returns>
         public FiReReportAndSessionContainer DeserializeReport(string reportPath)
         {
-            object obj;
+            object deserialized;
             using (var file = new FileStream(reportPath, FileMode.Open))
             {
                 // Only the report's own types may be read back from the file.
                 var formatter = new BinaryFormatter { Binder = new ReportSerializationBinder() };
-                obj = formatter.Deserialize(file);
+                deserialized = formatter.Deserialize(file);
             }
-            FiReReportAndSessionContainer repCont;
+            FiReReportAndSessionContainer reportContainer;
 
-            if (obj is FiReReportAndSessionContainer)
+            if (deserialized is FiReReportAndSessionContainer)
             {
-                repCont = (FiReReportAndSessionContainer)obj;
+                reportContainer = (FiReReportAndSessionContainer)deserialized;
             }
             else
             {
-                repCont = new FiReReportAndSessionContainer((FiReReport)obj, Guid.Empty);
+                reportContainer = new FiReReportAndSessionContainer((FiReReport)deserialized, Guid.Empty);
             }
 
-            return repCont;
+            return reportContainer;
         }
 
         public void DeleteFile(string fileName)
