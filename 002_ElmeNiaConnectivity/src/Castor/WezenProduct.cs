@@ -78,8 +78,8 @@ namespace ElmeNia.Connectivity.Castor
             
             string productCode, productName, productType, swVersion;
             string imei = string.Empty;
-            string basicProductCode, hardwareId, androidRelVersion = string.Empty;
-            string androidSpbVersion = string.Empty;
+            string basicProductCode, hardwareId, imsi = string.Empty;
+            string enoSoftwareVersion = string.Empty;
             
             WezenDeviceInfoReader reader = new WezenDeviceInfoReader(wezen.GetConnection());
 
@@ -115,7 +115,7 @@ namespace ElmeNia.Connectivity.Castor
                 reader.Release();
             }
 
-            return new ProductInfo(productCode, productName, productType, imei, swVersion, basicProductCode, hardwareId, androidRelVersion, -1, androidSpbVersion, null);
+            return new ProductInfo(productCode, productName, productType, imei, swVersion, basicProductCode, hardwareId, imsi, -1, enoSoftwareVersion, null);
         }
 
         public IRefurbish RefurbishInterface()
