@@ -543,8 +543,7 @@ namespace ElmeNia.Connectivity.Castor
 
         private void InitializeConnectionSelection()
         {
-            var connectionSelection = new ConnectionSelection(this.ConnectionManager, this.SelectedConnection, this.SelectedConnection);
-            this.ConnectionSelection = connectionSelection;
+            this.ConnectionSelection = new ConnectionSelection(this.ConnectionManager, this.SelectedConnection, this.SelectedConnection);
         }
 
         private void InitializeConnectionManager(Wp8Connectivity murzimConnectivity, Wp7Connectivity wezenConnectivity, NccdConnectivity nccdConnectivity)

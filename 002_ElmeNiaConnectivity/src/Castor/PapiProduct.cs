@@ -113,8 +113,7 @@ namespace ElmeNia.Connectivity.Castor
         {
             // The search path is read at call time, so Initialize must run before this for the
             // path to apply.
-            var flasher = new PapiDeviceFlasher(papi.GetProduct(), adlSearchPath);
-            return flasher;
+            return new PapiDeviceFlasher(papi.GetProduct(), adlSearchPath);
         }
 
         public IRecover RecoveryInterface()

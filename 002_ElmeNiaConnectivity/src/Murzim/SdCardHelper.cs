@@ -121,8 +121,7 @@ namespace ElmeNia.Connectivity.Murzim
                                            ConvertFileContentSizeIntoString(contentSize));
             // The message is the reason, then a blank line, then the warning with the required
             // size.
-            string userInteractionMessage = string.Format("{0}" + Environment.NewLine + Environment.NewLine + "{1}", message, warning);
-            return userInteractionMessage;
+            return string.Format("{0}" + Environment.NewLine + Environment.NewLine + "{1}", message, warning);
         }
 
         private string ConvertFileContentSizeIntoString(double memoryCardSize)

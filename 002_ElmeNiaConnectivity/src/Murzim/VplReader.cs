@@ -124,8 +124,7 @@ namespace ElmeNia.Connectivity.Murzim
                     doc.Load(reader);
                     // Every matching entry is collected in document order, so several NV item
                     // files can be returned.
-                    Collection<string> nvItems = GetNvitemsPathsFrom(strVplFile, doc);
-                    return nvItems;
+                    return GetNvitemsPathsFrom(strVplFile, doc);
                 }
                 catch (XmlException e)
                 {

@@ -137,8 +137,7 @@ namespace ElmeNia.Connectivity.Papi
                 {
                     TaSecurity security = product.TaSecurity;
                     SimLock simlockObj = security.SimLock;
-                    int rdcertificationStatus = simlockObj.CheckRdCertification();
-                    return rdcertificationStatus;
+                    return simlockObj.CheckRdCertification();
                 }
                 return -2;
             } catch (Exception e) when (e is System.Runtime.InteropServices.COMException || e is ConnException) {
