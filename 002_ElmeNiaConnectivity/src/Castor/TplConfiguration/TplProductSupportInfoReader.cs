@@ -316,10 +316,10 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
             for (int i = 0; i < bytes.Length; ++i)
             {
                 int index = i * 2;
-                int middle = ConvertBase16CharToInt32(s, index);
-                int right = ConvertBase16CharToInt32(s, index + 1);
+                int high = ConvertBase16CharToInt32(s, index);
+                int low = ConvertBase16CharToInt32(s, index + 1);
 
-                bytes[i] = (byte)((middle << 4) + (right));
+                bytes[i] = (byte)((high << 4) + (low));
             }
 
             return bytes;
@@ -351,7 +351,7 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
         private TplProductSupportInfo ReadInfoFromFpl(XmlDocument xmlDoc, string tplDir)
         {
             XmlNodeList xmlTagsList = xmlDoc.GetElementsByTagName("TypeDesignator");
-            string pd = xmlTagsList[0].InnerText;
+            string productType = xmlTagsList[0].InnerText;
 
             XmlNodeList fileList = xmlDoc.GetElementsByTagName("File");
 
@@ -363,19 +363,19 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
             // png the last entry wins. An absent extension leaves its name null.
             foreach (XmlNode node in fileList)
             {
-                string fileType = node.ChildNodes[0].InnerText;
+                string fileName = node.ChildNodes[0].InnerText;
 
-                if (fileType.EndsWith("zip", StringComparison.OrdinalIgnoreCase))
+                if (fileName.EndsWith("zip", StringComparison.OrdinalIgnoreCase))
                 {
-                    zipName = zipName ?? fileType;
+                    zipName = zipName ?? fileName;
                 }
-                else if (fileType.EndsWith("cfg", StringComparison.OrdinalIgnoreCase))
+                else if (fileName.EndsWith("cfg", StringComparison.OrdinalIgnoreCase))
                 {
-                    cfgName = fileType;
+                    cfgName = fileName;
                 }
-                else if (fileType.EndsWith("png", StringComparison.OrdinalIgnoreCase))
+                else if (fileName.EndsWith("png", StringComparison.OrdinalIgnoreCase))
                 {
-                    pngName = fileType;
+                    pngName = fileName;
                 }
             }
 
@@ -386,7 +386,7 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
                 //Unzip FPL file and read needed info to TplProductSupportInfo
 
                 string[] zippedFileNames = new string[] { cfgName, pngName };
-                return ReadProductInfo(pd, tplDir, zipName, zippedFileNames);
+                return ReadProductInfo(productType, tplDir, zipName, zippedFileNames);
   
             }
             catch (Exception ex)
@@ -395,7 +395,7 @@ namespace ElmeNia.Connectivity.Castor.TplConfiguration
             }
 
             return new TplProductSupportInfo(false,
-                                             pd,
+                                             productType,
                                              string.Empty,
                                              DevicePlatform.Undefined,
                                              new TplProductImageInfo(),
