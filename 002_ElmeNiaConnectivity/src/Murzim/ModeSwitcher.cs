@@ -7,7 +7,6 @@ using Nokia.WindowsPhone8.Definitions.OperatingMode;
 using Nokia.WindowsPhone8.Definitions.Uefi;
 using Nokia.Murzim.Uefi.FlashApp;
 using System.Threading;
-using MurzimConnection = ElmeNia.Connectivity.Castor.ConnectionSelection;
 using ElmeNia.Connectivity.Castor.Exceptions;
 using ElmeNia.Connectivity.Castor;
 
@@ -19,12 +18,12 @@ namespace ElmeNia.Connectivity.Murzim
     /// </summary>
     public class ModeSwitcher
     {
-        private readonly MurzimConnection connectionSelection;
+        private readonly ConnectionSelection connectionSelection;
         private readonly Nokia.CareSuite.ProductAdaptation.IMurzimNcsd murzimNcsd;
         private readonly IMurzimUefi murzimUefi;
         private readonly string currentConnectionId;
 
-        public ModeSwitcher(Nokia.CareSuite.ProductAdaptation.IMurzimNcsd murzimNcsd, IMurzimUefi murzimUefi, MurzimConnection connectionSelection)
+        public ModeSwitcher(Nokia.CareSuite.ProductAdaptation.IMurzimNcsd murzimNcsd, IMurzimUefi murzimUefi, ConnectionSelection connectionSelection)
         {
             this.connectionSelection = connectionSelection;
 
