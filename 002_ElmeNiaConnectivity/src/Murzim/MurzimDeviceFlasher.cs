@@ -331,11 +331,11 @@ namespace ElmeNia.Connectivity.Murzim
                         UriData = FiReUriData.UriData.ProgrammingPhoneFailed;  
                     }
                     
-                    var errorCodeInHex = Marshal.GetHRForException(runWorkerCompletedEventArgs.Error);
+                    var hResult = Marshal.GetHRForException(runWorkerCompletedEventArgs.Error);
                     // Records the exception's HRESULT as hex, e.g. the signature-check failure
                     // 0xFA001106 arrives here as a negative int and formats as "0xFA001106". Each
                     // run clears it at its start.
-                    errorCode = string.Format("0x{0:X}", errorCodeInHex);
+                    errorCode = string.Format("0x{0:X}", hResult);
                 }
 
                 FlashingCompleted(this, new ConnFlashingCompletedEventArgs(runWorkerCompletedEventArgs.Error == null, errorCode, UriData, runWorkerCompletedEventArgs.Error, considerAsFlashingFailure));
