@@ -39,8 +39,8 @@ namespace ElmeNia.Connectivity.Murzim
         /// such prompt until the phone arrives, the user declines, or connecting is canceled.
         /// </summary>
         private const int ConnectionWaitTimeout = 150 * 1000;
-        private const uint ErrorPartitionNotFound = (uint)4194304006;
-        private const uint ErrorFFUSignatureCheck = (uint)4194308358;
+        private const uint ErrorPartitionNotFound = 0xFA000006;
+        private const uint ErrorFFUSignatureCheck = 0xFA001106;
 
         private readonly ConnectionSelection connectionSelection;
         private Exception error;
@@ -212,8 +212,8 @@ namespace ElmeNia.Connectivity.Murzim
                 WaitForConnectionInPhoneInfoAppMode();
 
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimFuseConnectionComponent.");
-                murzimFuseConnection = MurzimFuseConnection.CreateInstance((FuseLib.DtlConnection) recoveryConnection.DtlConnection);
-                murzimFuseConnection.SetFuseLoader((FuseLib.FuseLoader) recoveryConnection.FuseLoader);
+                murzimFuseConnection = MurzimFuseConnection.CreateInstance(recoveryConnection.DtlConnection);
+                murzimFuseConnection.SetFuseLoader(recoveryConnection.FuseLoader);
                 murzimFuseConnection.Initialize();
                 WaitForPhoneInfoApp();
 
@@ -234,8 +234,8 @@ namespace ElmeNia.Connectivity.Murzim
                 WaitForConnectionInFlashAppMode();
 
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimFuseConnectionComponent.");
-                murzimFuseConnection = MurzimFuseConnection.CreateInstance((FuseLib.DtlConnection) recoveryConnection.DtlConnection);
-                murzimFuseConnection.SetFuseLoader((FuseLib.FuseLoader) recoveryConnection.FuseLoader);
+                murzimFuseConnection = MurzimFuseConnection.CreateInstance(recoveryConnection.DtlConnection);
+                murzimFuseConnection.SetFuseLoader(recoveryConnection.FuseLoader);
                 murzimFuseConnection.Initialize();
                 WaitForFlashApp();
 
@@ -364,8 +364,8 @@ namespace ElmeNia.Connectivity.Murzim
                 WaitForConnectionInFlashAppMode();
 
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimFuseConnectionComponent.");
-                murzimFuseConnection = MurzimFuseConnection.CreateInstance((FuseLib.DtlConnection) recoveryConnection.DtlConnection);
-                murzimFuseConnection.SetFuseLoader((FuseLib.FuseLoader) recoveryConnection.FuseLoader);
+                murzimFuseConnection = MurzimFuseConnection.CreateInstance(recoveryConnection.DtlConnection);
+                murzimFuseConnection.SetFuseLoader(recoveryConnection.FuseLoader);
                 murzimFuseConnection.Initialize();
                 WaitForFlashApp();
             }
@@ -647,8 +647,8 @@ namespace ElmeNia.Connectivity.Murzim
             try
             {
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimFuseConnectionComponent.");
-                murzimFuseConnection = MurzimFuseConnection.CreateInstance((FuseLib.DtlConnection) recoveryConnection.DtlConnection);
-                murzimFuseConnection.SetFuseLoader((FuseLib.FuseLoader) recoveryConnection.FuseLoader);
+                murzimFuseConnection = MurzimFuseConnection.CreateInstance(recoveryConnection.DtlConnection);
+                murzimFuseConnection.SetFuseLoader(recoveryConnection.FuseLoader);
                 murzimFuseConnection.Initialize();
 
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimNcsdComponent.");
@@ -762,8 +762,8 @@ namespace ElmeNia.Connectivity.Murzim
             try
             {
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimFuseConnectionComponent.");
-                murzimFuseConnection = MurzimFuseConnection.CreateInstance((FuseLib.DtlConnection) recoveryConnection.DtlConnection);
-                murzimFuseConnection.SetFuseLoader((FuseLib.FuseLoader) recoveryConnection.FuseLoader);
+                murzimFuseConnection = MurzimFuseConnection.CreateInstance(recoveryConnection.DtlConnection);
+                murzimFuseConnection.SetFuseLoader(recoveryConnection.FuseLoader);
                 murzimFuseConnection.Initialize();
 
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimBootManagerComponent.");
@@ -821,8 +821,8 @@ namespace ElmeNia.Connectivity.Murzim
             try
             {
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimFuseConnectionComponent.");
-                murzimFuseConnection = MurzimFuseConnection.CreateInstance((FuseLib.DtlConnection) recoveryConnection.DtlConnection);
-                murzimFuseConnection.SetFuseLoader((FuseLib.FuseLoader) recoveryConnection.FuseLoader);
+                murzimFuseConnection = MurzimFuseConnection.CreateInstance(recoveryConnection.DtlConnection);
+                murzimFuseConnection.SetFuseLoader(recoveryConnection.FuseLoader);
                 murzimFuseConnection.Initialize();
 
                 Tracer<MurzimDeviceRecovery>.WriteInformation("CreateMurzimBootManagerComponent.");
