@@ -130,7 +130,7 @@ namespace ElmeNia.Connectivity.Murzim
             var task = new Task(() => this.DoRecovery(dataPackage.VplPath));
             // The continuation runs however the task ends; the outcome is read from the error
             // field, not from the task.
-            task.ContinueWith(task1 => this.RaiseRecoveryCompleted(), TaskScheduler.FromCurrentSynchronizationContext());
+            task.ContinueWith(completedTask => this.RaiseRecoveryCompleted(), TaskScheduler.FromCurrentSynchronizationContext());
             task.Start(TaskScheduler.Default);
         }
 
@@ -1100,10 +1100,10 @@ namespace ElmeNia.Connectivity.Murzim
                 return;
             }
 
-            var handler2 = this.RecoveryCompleted;
-            if (handler2 != null)
+            var completedHandler = this.RecoveryCompleted;
+            if (completedHandler != null)
             {
-                handler2(this, EventArgs.Empty);
+                completedHandler(this, EventArgs.Empty);
             }
         }
 
@@ -1130,10 +1130,10 @@ namespace ElmeNia.Connectivity.Murzim
                 return;
             }
 
-            var handler2 = this.RecoveryConnectionFound;
-            if (handler2 != null)
+            var foundHandler = this.RecoveryConnectionFound;
+            if (foundHandler != null)
             {
-                handler2(this, EventArgs.Empty);
+                foundHandler(this, EventArgs.Empty);
             }
         }
 

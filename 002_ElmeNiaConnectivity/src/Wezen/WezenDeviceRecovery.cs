@@ -274,20 +274,20 @@ namespace ElmeNia.Connectivity.Wezen
         {
             if (error != null)
             {
-                var handler1 = RecoveryErrored;
-                if (handler1 != null)
+                var erroredHandler = RecoveryErrored;
+                if (erroredHandler != null)
                 {
                     // The failure code is shown as hex, e.g. 0x80004005.
                     string hResult = string.Format("0x{0:X}", new WezenProgrammException(error).GetHResult());
-                    handler1(this, new ConnRecoveryErroredEventArgs(hResult, error, UriData.RecoveryFlashingFailed));
+                    erroredHandler(this, new ConnRecoveryErroredEventArgs(hResult, error, UriData.RecoveryFlashingFailed));
                 }
             }
             else
             {
-                var handler2 = RecoveryCompleted;
-                if (handler2 != null)
+                var completedHandler = RecoveryCompleted;
+                if (completedHandler != null)
                 {
-                    handler2(this, EventArgs.Empty);
+                    completedHandler(this, EventArgs.Empty);
                 }
             }
         }
@@ -301,19 +301,19 @@ namespace ElmeNia.Connectivity.Wezen
             }
             if (error != null)
             {
-                var handler1 = RecoveryErrored;
-                if (handler1 != null)
+                var erroredHandler = RecoveryErrored;
+                if (erroredHandler != null)
                 {
                     string hResult = string.Format("0x{0:X}", new WezenProgrammException(error).GetHResult());
-                    handler1(this, new ConnRecoveryErroredEventArgs(hResult, error, UriData.ProgrammingPhoneFailed));
+                    erroredHandler(this, new ConnRecoveryErroredEventArgs(hResult, error, UriData.ProgrammingPhoneFailed));
                 }
             }
             else
             {
-                var handler2 = RecoveryConnectionFound;
-                if (handler2 != null)
+                var foundHandler = RecoveryConnectionFound;
+                if (foundHandler != null)
                 {
-                    handler2(this, EventArgs.Empty);
+                    foundHandler(this, EventArgs.Empty);
                 }
             }
         }
