@@ -203,13 +203,13 @@ namespace ElmeNia.Connectivity.Papi
 
             // This cast throws InvalidCastException if the connection does not implement
             // IConnectionEx. ConnectDevice catches and logs it.
-            var connectionInternalitity = (ProductApiCommunication.IConnectionEx)product.Communication.Connection;
+            var connectionEx = (ProductApiCommunication.IConnectionEx)product.Communication.Connection;
             var connectionService = loader.CreateConnectionServices();
 
             var detection = loader.CreateDetection();
 
             // Nullify PAPI handle first to ensure only the idisposable connection is alive.
-            connectionInternalitity.InternalConnection = null;
+            connectionEx.InternalConnection = null;
             // This holds only the last created connection. A failure on one port releases that
             // connection before the next port is tried.
             FuseLib.DtlConnection connection = null;
@@ -261,7 +261,7 @@ namespace ElmeNia.Connectivity.Papi
                                     // The first matching connection is handed to the product. The
                                     // break only exits the inner loop, so later ports are still
                                     // scanned and a later match overwrites this assignment.
-                                    connectionInternalitity.InternalConnection = connection;
+                                    connectionEx.InternalConnection = connection;
                                     deadState = false;
                                     break;
                                 }
@@ -270,7 +270,7 @@ namespace ElmeNia.Connectivity.Papi
 
                         // A device that is no recovery candidate gives its connection back before
                         // the next port.
-                        if (connectionInternalitity.InternalConnection != connection)
+                        if (connectionEx.InternalConnection != connection)
                         {
                             ReleaseComObject(connection);
                             connection = null;
