@@ -174,12 +174,12 @@ namespace ElmeNia.Connectivity.Murzim
                             var nodeName = xmlNode.SelectSingleNode("Name");
                             if (nodeName != null)
                             {
-                                var strFfuFileName = nodeName.InnerText;
+                                var strNvItemsFileName = nodeName.InnerText;
 
                                 var dir = Path.GetDirectoryName(strVplFile);
                                 if (dir != null)
                                 {
-                                    nvItems.Add(Path.Combine(dir, strFfuFileName));
+                                    nvItems.Add(Path.Combine(dir, strNvItemsFileName));
                                 }
                                 else
                                 {
@@ -313,12 +313,12 @@ namespace ElmeNia.Connectivity.Murzim
                                     var nodeName = xmlNode.SelectSingleNode("Name");
                                     if (nodeName != null)
                                     {
-                                        var strFirmwareFileName = nodeName.InnerText;
+                                        var strMemoryContentFileName = nodeName.InnerText;
 
                                         var dir = Path.GetDirectoryName(strVplFile);
                                         if (dir != null)
                                         {
-                                            return Path.Combine(dir, strFirmwareFileName);
+                                            return Path.Combine(dir, strMemoryContentFileName);
                                         }
                                         Nokia.CareSuite.Diagnostics.Tracer<VplReader>.WriteError("dir is null");
                                     }
