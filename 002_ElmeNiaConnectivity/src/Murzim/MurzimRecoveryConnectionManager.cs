@@ -97,7 +97,7 @@ namespace ElmeNia.Connectivity.Murzim
                             // object, and Dispose releases it later.
                             ReleaseComObject(this.DtlConnection);
                             this.DtlConnection = null;
-                            this.DtlConnection = (DtlConnection)this.FuseLoader.CreateDtlConnection();
+                            this.DtlConnection = this.FuseLoader.CreateDtlConnection();
                             this.DtlConnection.Attach(dtlConnectionIdentifier);
                             this.DtlConnection.ConnectToMedia();
                         }
@@ -147,7 +147,7 @@ namespace ElmeNia.Connectivity.Murzim
                 {
                     ReleaseComObject(this.DtlConnection);
                     this.DtlConnection = null;
-                    this.DtlConnection = (DtlConnection)this.FuseLoader.CreateDtlConnection();
+                    this.DtlConnection = this.FuseLoader.CreateDtlConnection();
                     this.DtlConnection.Attach(dtlConnectionIdentifier);
                     this.DtlConnection.ConnectToMedia();
                 }
